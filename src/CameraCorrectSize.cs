@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CameraCorrectSize : MonoBehaviour
+{
+	void Awake()
+	{
+		this.gameObject.GetComponent<Camera>().orthographicSize = AspectUtilityManager.Instance.CalculateAspectRatio;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ComboBreaker : MonoBehaviour
+{
+	public void BreakCombo()
+	{
+		SceneProperties.Instance.OnStreakChanger(false, transform.position);
+	}
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// Declared with no members.
+/// </summary>
+public class FatZombie {
+}
