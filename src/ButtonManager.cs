@@ -1,4 +1,4 @@
-using Enums;
+using static Enums;
 using UnityEngine;
 using System;
 using Object = UnityEngine.Object;
@@ -419,7 +419,7 @@ public partial class ButtonManager : MonoBehaviour
         {
             SoundPlayer.Instance.PlaySound(SoundEffects.Click);
             MainManager.Instance.RemoveTopLayer();
-            MainManager.Instance.AddLayer(Layer.StoreOnlyCoins);
+            MainManager.Instance.AddLayer(Enums.Layer.StoreOnlyCoins);
 
             VelderixFlurryManager.Instance.FlurryEvent(Enums.FlurryStrings.TouchedGameOverArmoredGuy);
             VelderixFlurryManager.Instance.ArmoredGuyCoinShopCurrenState =
@@ -442,7 +442,7 @@ public partial class ButtonManager : MonoBehaviour
         {
             SoundPlayer.Instance.PlaySound(SoundEffects.Click);
             MainManager.Instance.RemoveTopLayer();
-            MainManager.Instance.AddLayer(Layer.StoreOnlyCoins);
+            MainManager.Instance.AddLayer(Enums.Layer.StoreOnlyCoins);
 
             VelderixFlurryManager.Instance.FlurryEvent(Enums.FlurryStrings.TouchedGameOverPumpkinZombie);
             VelderixFlurryManager.Instance.ArmoredGuyCoinShopCurrenState =
@@ -583,7 +583,7 @@ public partial class ButtonManager : MonoBehaviour
 
     private void MainMenu_Missions()
     {
-        MainManager.Instance.AddLayer(Layer.Mission);
+        MainManager.Instance.AddLayer(Enums.Layer.Mission);
     }
 
     private void Store_ItemSword()
@@ -752,7 +752,7 @@ public partial class ButtonManager : MonoBehaviour
         // plays the click.
         if (Application.loadedLevelName == Enums.Scene.MainMenu.ToString())
         {
-            MainManager.Instance.AddLayer(Layer.MainMenu);
+            MainManager.Instance.AddLayer(Enums.Layer.MainMenu);
         }
         else
         {
@@ -775,7 +775,7 @@ public partial class ButtonManager : MonoBehaviour
                 if (Application.loadedLevelName == Enums.Scene.Game.ToString())
                 {
                     MainManager.Instance.RemoveTopLayer();
-                    MainManager.Instance.AddLayer(Layer.Pause);
+                    MainManager.Instance.AddLayer(Enums.Layer.Pause);
                 }
         }
     }
@@ -820,7 +820,7 @@ public partial class ButtonManager : MonoBehaviour
         if (StorageManager.Instance.GetHardcoreModeState() == 0)
         {
             VelderixFlurryManager.Instance.FlurryEvent(Enums.FlurryStrings.ShowHardcoreLayer);
-            MainManager.Instance.AddLayer(Layer.BuyHardcoreMode);
+            MainManager.Instance.AddLayer(Enums.Layer.BuyHardcoreMode);
             MissionManager.Instance.UpdateHardcoreModeMission();
         }
         else
@@ -978,7 +978,7 @@ public partial class ButtonManager : MonoBehaviour
         SoundPlayer.Instance.PlaySound(SoundEffects.Click);
 
         MainManager.Instance.RemoveTopLayer();
-        MainManager.Instance.AddLayer(Layer.StoreOnlyCoins);
+        MainManager.Instance.AddLayer(Enums.Layer.StoreOnlyCoins);
     }
 
     private void Store_ItemCoinValue()
@@ -1219,7 +1219,7 @@ public partial class ButtonManager : MonoBehaviour
 
             SceneProperties.Instance.IsPaused = true;
 
-            MainManager.Instance.AddLayer(Layer.Pause);
+            MainManager.Instance.AddLayer(Enums.Layer.Pause);
 
             var countText = GameObject.Find(Strings.ObjectNames.TEXT_COUNTDOWN);
 
@@ -1271,7 +1271,7 @@ public partial class ButtonManager : MonoBehaviour
     private void GameOver_Settings()
     {
         SoundPlayer.Instance.PlaySound(SoundEffects.Click);
-        MainManager.Instance.AddLayer(Layer.Settings);
+        MainManager.Instance.AddLayer(Enums.Layer.Settings);
     }
 
     private void Settings_Music()
@@ -1479,7 +1479,7 @@ public partial class ButtonManager : MonoBehaviour
         VelderixFlurryManager.Instance.FlurryEvent(Enums.FlurryStrings.SkipHardcoreMode);
 
         SoundPlayer.Instance.PlaySound(SoundEffects.Click);
-        MainManager.Instance.AddLayer(Layer.MainMenu);
+        MainManager.Instance.AddLayer(Enums.Layer.MainMenu);
     }
 
     private void HardcoreMode_Buy()
@@ -1737,13 +1737,13 @@ public partial class ButtonManager : MonoBehaviour
     private void Settings_Credits()
     {
         SoundPlayer.Instance.PlaySound(SoundEffects.Click);
-        MainManager.Instance.AddLayer(Layer.Credits);
+        MainManager.Instance.AddLayer(Enums.Layer.Credits);
     }
 
     private void Credits_Back()
     {
         SoundPlayer.Instance.PlaySound(SoundEffects.Click);
-        MainManager.Instance.AddLayer(Layer.Settings);
+        MainManager.Instance.AddLayer(Enums.Layer.Settings);
     }
 
     private void CancelPurchase()
@@ -1763,7 +1763,7 @@ public partial class ButtonManager : MonoBehaviour
             VelderixFlurryManager.Instance.FlurryEvent(Enums.FlurryStrings.BuyHardcoreCoin);
             StorageManager.Instance.SetHardcoreModeState(1);
             UpdateCoinsInGUI();
-            MainManager.Instance.AddLayer(Layer.MainMenu);
+            MainManager.Instance.AddLayer(Enums.Layer.MainMenu);
         }
         else
         {
@@ -1775,13 +1775,13 @@ public partial class ButtonManager : MonoBehaviour
     private void CoinPackOkMenu()
     {
         MainManager.Instance.RemoveTopLayer();
-        MainManager.Instance.AddLayer(Layer.StoreOnlyCoins);
+        MainManager.Instance.AddLayer(Enums.Layer.StoreOnlyCoins);
     }
 
     private void CoinPackOk()
     {
         MainManager.Instance.RemoveTopLayer();
-        MainManager.Instance.AddLayer(Layer.StoreOnlyCoins);
+        MainManager.Instance.AddLayer(Enums.Layer.StoreOnlyCoins);
     }
 
     public void UpdateCoinsInGUI()
@@ -1866,7 +1866,7 @@ public partial class ButtonManager : MonoBehaviour
     private void CoinPackOkSecond()
     {
         MainManager.Instance.RemoveTopLayer();
-        MainManager.Instance.AddLayer(Layer.StoreOnlyCoins);
+        MainManager.Instance.AddLayer(Enums.Layer.StoreOnlyCoins);
     }
 
     private void SecondChance100ButtonOk()

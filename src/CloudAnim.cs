@@ -33,7 +33,7 @@ public class CloudAnim : Veiculo {
 
 	public override void Update() 
 	{
-		if (this.state == Enums.FallObjectStateType.Normal)
+		if (this.state == Enums.VeiculoStateType.Subindo)
         {
 			float dist = (Speed * Dificuldade) * Time.deltaTime;
 	        this.myTransform.transform.Translate(Vector3.up * dist);

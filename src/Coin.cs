@@ -114,7 +114,7 @@ public class Coin : Item {
 
 	public override void Update() 
 	{
-		if (this.state == Enums.ItemStateType.Normal)
+		if (this.state == Enums.ItemStateType.Subindo)
         {
 			// Speed is changed by STEP_DEC_NORMAL each frame, so the climb slows until collection.
 			float dist = (Time.deltaTime * this.SpeedActual) * 1.5f;

@@ -682,4 +682,37 @@ public class Enums {
 			After,
 			TOTAL
 		}
+		
+		/// <summary>
+		/// Coin kinds unlocked in the store, as stored by StorageManager (0 to 5); switched on as
+		/// int, so these are constants rather than an enum.
+		/// </summary>
+		public class CoinTypeState {
+			public const int Coin = 0;
+			public const int Moeda_10por = 1;
+			public const int Moeda_10por_Vermelha_5por = 2;
+			public const int Moeda_10por_Vermelha_10por_Roxa_5por = 3;
+			public const int Moeda_10por_Vermelha_20por_Roxa_5por = 4;
+			public const int Moeda_10por_Vermelha_30por_Roxa_5por = 5;
+		}
+		
+		/// <summary>
+		/// Stored tutorial and option states are 0 or 1; these name the 1 that each caller
+		/// compares with.
+		/// </summary>
+		public enum FirstTutorialPlayState {
+			PLAY = 1
+		}
+		
+		public enum TutorialCondition {
+			InProgress = 1
+		}
+		
+		public enum TutorialStates {
+			Clonado = 1
+		}
+		
+		public enum OptionsState {
+			On = 1
+		}
 }

@@ -64,7 +64,7 @@ public class Gato : Veiculo
 
 	public override void Update() 
 	{
-		if(state == Enums.VehicleStateType.Normal)//movimenta o veiculo
+		if(state == Enums.VeiculoStateType.Subindo)//movimenta o veiculo
 		{
 			// Rise per frame is Speed times difficulty times frame time; at Speed 0.5, difficulty
 			// 2 and 0.02 s that is 0.02 units.

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Enums;
+using static Enums;
  
 [RequireComponent(typeof(tk2dTextMesh))]
 public class GetItemPrices : MonoBehaviour

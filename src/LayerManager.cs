@@ -5,6 +5,8 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 
+public delegate void LayerEventHandler(PeldadorLayer layer);
+
 /// <summary>
 /// Keeps layers in two orders. `layers` is the stack order: index 0 is the bottom and its camera
 /// depth is index + DEPTH_OFFSET. `layersOrder` is the order of world placement.
@@ -46,6 +48,15 @@ public class LayerManager : MonoBehaviour {
 	/// the slots packed from y = 0 upward.
 	/// </summary>
 	private List<PeldadorLayer> layersOrder = new List<PeldadorLayer>();
+	
+	/// <summary>
+	/// The touch source listened to, the GUI object the current touch pressed, its layer, and
+	/// whether the finger is still on it.
+	/// </summary>
+	private MouseHandler mouseHandler;
+	private GameObject pressedObject;
+	private PeldadorLayer pressedLayer;
+	private bool pressedInside;
 	
 	// ----------------------------------------------------------------
 	// Events
@@ -232,6 +243,111 @@ public class LayerManager : MonoBehaviour {
 	
 	private void OnDestroy() {
 		_instance = null;
+		ListenTo(null);
+	}
+	
+	private void Start() {
+		ListenTo(MouseHandler.Instance);
+	}
+	
+	/// <summary>
+	/// Each scene may bring its own MouseHandler, so the one listened to follows the live one.
+	/// </summary>
+	private void Update() {
+		if (mouseHandler != MouseHandler.Instance) {
+			ListenTo(MouseHandler.Instance);
+		}
+	}
+	
+	// ----------------------------------------------------------------
+	// Touches
+	private void ListenTo(MouseHandler handler) {
+		if (mouseHandler != null) {
+			mouseHandler.MouseDown -= MouseHandler_MouseDown;
+			mouseHandler.MouseDrag -= MouseHandler_MouseDrag;
+			mouseHandler.MouseUp -= MouseHandler_MouseUp;
+		}
+		mouseHandler = handler;
+		if (mouseHandler != null) {
+			mouseHandler.MouseDown += MouseHandler_MouseDown;
+			mouseHandler.MouseDrag += MouseHandler_MouseDrag;
+			mouseHandler.MouseUp += MouseHandler_MouseUp;
+		}
+	}
+	
+	/// <summary>
+	/// The press goes to the GUI object under the finger on the topmost visible layer that has one.
+	/// A modal layer ends the search, so a touch outside it reaches nothing below. That object gets
+	/// the rest of the touch as messages with a RayEventArgs, which AbstractComponent raises as its
+	/// Ray events.
+	/// </summary>
+	private void MouseHandler_MouseDown(object sender, MouseEventArgs e) {
+		pressedObject = null;
+		foreach (PeldadorLayer layer in GetLayers()) {
+			// A hidden layer neither takes nor blocks touches.
+			if (!layer.Camera.enabled) {
+				continue;
+			}
+			Ray ray;
+			RaycastHit hit;
+			if (Raycast(layer, e.Position, out ray, out hit)) {
+				pressedObject = hit.collider.gameObject;
+				pressedLayer = layer;
+				pressedInside = true;
+				pressedObject.SendMessage("MouseDown", new RayEventArgs(layer, ray, hit), SendMessageOptions.DontRequireReceiver);
+				return;
+			}
+			if (layer.Modal) {
+				return;
+			}
+		}
+	}
+	
+	/// <summary>
+	/// Moving on the pressed object sends MouseStay, sliding off it MouseLeave and back on it
+	/// MouseEnter. Other objects under the finger get nothing.
+	/// </summary>
+	private void MouseHandler_MouseDrag(object sender, MouseEventArgs e) {
+		// Also null once the object is destroyed, e.g. with its layer.
+		if (pressedObject == null) {
+			return;
+		}
+		Ray ray;
+		RaycastHit hit;
+		bool inside = Raycast(pressedLayer, e.Position, out ray, out hit) && hit.collider.gameObject == pressedObject;
+		if (inside) {
+			pressedObject.SendMessage(pressedInside ? "MouseStay" : "MouseEnter", new RayEventArgs(pressedLayer, ray, hit), SendMessageOptions.DontRequireReceiver);
+		} else if (pressedInside) {
+			pressedObject.SendMessage("MouseLeave", new RayEventArgs(pressedLayer, ray, null), SendMessageOptions.DontRequireReceiver);
+		}
+		pressedInside = inside;
+	}
+	
+	/// <summary>
+	/// Releasing on the pressed object sends MouseUp, which is what fires a button; releasing off
+	/// it sends MouseLeave, unless the finger had already left.
+	/// </summary>
+	private void MouseHandler_MouseUp(object sender, MouseEventArgs e) {
+		if (pressedObject != null && pressedInside) {
+			Ray ray;
+			RaycastHit hit;
+			if (Raycast(pressedLayer, e.Position, out ray, out hit) && hit.collider.gameObject == pressedObject) {
+				pressedObject.SendMessage("MouseUp", new RayEventArgs(pressedLayer, ray, hit), SendMessageOptions.DontRequireReceiver);
+			} else {
+				pressedObject.SendMessage("MouseLeave", new RayEventArgs(pressedLayer, ray, null), SendMessageOptions.DontRequireReceiver);
+			}
+		}
+		pressedObject = null;
+		pressedLayer = null;
+	}
+	
+	/// <summary>
+	/// Casts a screen point through the layer's camera against the GUI objects it shows. Layers
+	/// sit HEIGHT_DIFFERENCE apart, so the ray only meets this layer's objects.
+	/// </summary>
+	private static bool Raycast(PeldadorLayer layer, Vector2 position, out Ray ray, out RaycastHit hit) {
+		ray = layer.Camera.ScreenPointToRay(position);
+		return Physics.Raycast(ray, out hit, float.PositiveInfinity, layer.Camera.cullingMask);
 	}
 	
 	// ----------------------------------------------------------------

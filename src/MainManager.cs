@@ -2,6 +2,11 @@ using System;
 using UnityEngine;
 
 /// <summary>
+/// What a modal popup button runs when pressed.
+/// </summary>
+public delegate void Funcao();
+
+/// <summary>
 /// Scene-persistent root that owns the screen stack: every screen is pushed on top through
 /// LayerManager, and some screens replace the top one instead of stacking over it.
 /// </summary>
@@ -292,14 +297,14 @@ public class MainManager : MonoBehaviour
 		peldadorLayer.Camera.GetComponent<ModalPopupWithButton>().CreateButtonOk(action);
 	}
 
-    public void AddModalPopupWithCancel(Funcao action, string statusText, bool waitToShowButton)
+    public void AddModalPopupWithCancel(Funcao action, string statusText, bool waitToShowButton = false)
 	{
 		PeldadorLayer peldadorLayer = LayerManager.InsertLayer(LayerManager.Count, "ModalPopupWithButton", Resources.Load("Cameras/Camera-ModalPopup") as GameObject, true);
 		peldadorLayer.Camera.GetComponent<ModalPopupWithButton>().SetText(statusText);
 		peldadorLayer.Camera.GetComponent<ModalPopupWithButton>().CreateButtonCancel(action, waitToShowButton);
 	}
 
-    public void AddModalPopupWithYesAndNo(Funcao actionCancel, Funcao actionOk, string statusText, bool waitToShowButton)
+    public void AddModalPopupWithYesAndNo(Funcao actionCancel, Funcao actionOk, string statusText, bool waitToShowButton = false)
     {
         PeldadorLayer peldadorLayer = LayerManager.InsertLayer(LayerManager.Count, "ModalPopupWithButton", Resources.Load("Cameras/Camera-ModalPopup") as GameObject, true);
 		peldadorLayer.Camera.GetComponent<ModalPopupWithButton>().SetText(statusText);

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Enums;
+using static Enums;
 
 /// <summary>
 /// Shows the current mission level: its three missions, a progress bar over all missions, and the

@@ -1,5 +1,11 @@
 using UnityEngine;
 
+public delegate void MouseEventHandler(object sender, MouseEventArgs e);
+
+public enum MouseButtons {
+	Left
+}
+
 /// <summary>
 /// Turns only the first touch into press, drag and release events; other fingers are ignored.
 /// </summary>

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Enums;
+using static Enums;
 
 /// <summary>
 /// Turns a press and drag into a sword swipe. The trail appears after the first move longer than

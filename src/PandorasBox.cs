@@ -16,7 +16,7 @@ public class PandorasBox : Item
 	
 	public override void Update()
 	{
-		if(state == Enums.ItemState.Subindo)
+		if(state == Enums.ItemStateType.Subindo)
 		{
 			float velocity = Time.deltaTime * SpeedActual;
 			transform.Translate(Vector3.up * velocity); // Sobe a caixa

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using Enums;
+using static Enums;
 
 /// <summary>
 /// Shows the final score. In Hardcore mode it animates the score to double after a banner.

@@ -13,8 +13,8 @@ public class Rato : Veiculo
 	/// Shield alpha keyframes: at time 0, 0.5 and 1 the alpha is 1, 0.25 and 1, so the shield dims
 	/// to a quarter and back over the cycle.
 	/// </summary>
-	private readonly CodeanimManager.Tk2dSpriteAlphaAnim mShieldAnim = new CodeanimManager.Tk2dSpriteAlphaAnim(new [] { 0f, .5f, 1},
-		new System.ValueType [] { 1f, .25f, 1f }, 1f);
+	private readonly peldador.Utils.Animations.Tk2dSpriteAlphaAnimation mShieldAnim = new peldador.Utils.Animations.Tk2dSpriteAlphaAnimation(new [] { 0f, .5f, 1},
+		new System.ValueType [] { 1f, .25f, 1f }, 1f, true);
 	#endregion
 	
 	
@@ -226,12 +226,12 @@ public class Rato : Veiculo
 	private void PlayShieldAnim()
 	{
 		ShieldRoot.SetActiveRecursively(true);
-		CodeanimManager.Instance.ActivateAnimation(mShieldAnim, mShieldSprites, true, true);
+		peldador.Utils.CodeAnimationManager.Instance.ActivateAnimation(mShieldAnim, mShieldSprites, true);
 	}
 
 	private void StopShieldAnim()
 	{
-		CodeanimManager.Instance.StopAndRemoveAnimation(mShieldAnim);
+		peldador.Utils.CodeAnimationManager.Instance.StopAndRemoveAnimation(mShieldAnim);
 		ShieldRoot.SetActiveRecursively(false);
 	}
 	

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Enums = Constantes.Enums;
 
 /// <summary>
 /// Holds every piece of player-facing text, plus the scene, object and animation names looked up by

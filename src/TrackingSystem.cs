@@ -23,7 +23,7 @@ public class TrackingSystem
 		TrackingSystem.Instance = new TrackingSystem();	
 	}
 	
-	public void TriggerEvent(string messageType, object args)
+	public void TriggerEvent(string messageType, object args = null)
 	{
     }
 	

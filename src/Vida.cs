@@ -29,7 +29,7 @@ public class Vida : Item
 	
 	public override void Update ()
 	{
-		if(state == Enums.ItemState.MOVING)
+		if(state == Enums.ItemStateType.Subindo)
 		{	
 			//Move o coração para cima com a velocidade do Jogo Atual
 			float amtToMove = Time.deltaTime * SpeedActual;

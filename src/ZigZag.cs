@@ -91,7 +91,7 @@ public class ZigZag : Veiculo
 	/// </summary>
 	public override void Update()
 	{
-		if(state == Enums.VeiculoStateType.Moving)
+		if(state == Enums.VeiculoStateType.Subindo)
 		{
 			// Vertical step is Speed * Dificuldade units per second, e.g. 0.5 * 2 over a 0.02 s
 			// frame moves 0.02 units.

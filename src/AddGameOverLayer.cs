@@ -1,0 +1,171 @@
+using UnityEngine;
+
+/// <summary>
+/// Scene object of the GameOver scene ("AddGameOverLayerAndSubmitScore"). On start it records the
+/// match score (local ranking, high score and, when signed in, the leaderboard) and opens the
+/// first screen: the new high score one, or else the game-over one. It also counts the store
+/// items the player can afford, for the badge on the game-over screen.
+/// </summary>
+public class AddGameOverLayer : MonoBehaviour
+{
+	#region CONST/STATIC VARS
+
+	private static readonly string LEADERBOARD_ID = Constantes.BOUNTY ? "YOUR_LEADERBOARD_ID_BOUNTY" : "YOUR_LEADERBOARD_ID";
+
+	#endregion // CONST/STATIC VARS
+
+	#region METHODS
+
+	void Start()
+	{
+		StorageManager storage = StorageManager.Instance;
+		// The score as the game-over screen shows it: doubled in hardcore mode.
+		int score = Util.gameType == Enums.GameType.Hardcore ? Util.Points * 2 : Util.Points;
+
+		storage.AddPointsRanking(score);
+		SubmitScore(score);
+
+		if (score > storage.GetHighScore())
+		{
+			storage.SetHighScore(score, StorageManager.SaveMode.Normal);
+			// Its skip button opens the game-over screen (ButtonManager.NewHighScore_Skip).
+			MainManager.Instance.AddLayer(Enums.Layer.NewHighScore);
+		}
+		else
+		{
+			// The first game over keeps the store tutorial, as NewHighScore_Skip does.
+			MainManager.Instance.AddGameOverLayer(storage.GetFirstTimePlayed() != 1);
+		}
+	}
+
+	/// <summary>
+	/// Number of store items the coins can buy right now, priced as the store prices them (mission
+	/// level promotions included) and skipping items at their cap, maxed or already owned.
+	/// </summary>
+	public int AmountOfItemPlayerCanBuy()
+	{
+		int coins = CurrencyManager.Instance.GetAmountCoins();
+		int amount = 0;
+
+		foreach (StoreItem item in ItemList.Instance.storeItems)
+		{
+			int price = PriceNow(item);
+			if (price >= 0 && price <= coins)
+				amount++;
+		}
+		return amount;
+	}
+
+	/// <summary>
+	/// The price the store asks now for the item, or -1 when it cannot be bought now.
+	/// </summary>
+	private int PriceNow(StoreItem item)
+	{
+		StorageManager storage = StorageManager.Instance;
+		int price;
+
+		switch (item.Item)
+		{
+			// Upgrades: the owned level picks the price, up to three levels.
+			case Enums.StoreItems.Sword:
+				price = UpgradePrice(item, storage.GetWeaponSwordState());
+				break;
+			case Enums.StoreItems.CoinValue:
+				price = UpgradePrice(item, storage.GetCoinTypeState());
+				break;
+			case Enums.StoreItems.PowerGoldenCat:
+				price = UpgradePrice(item, storage.GetPowerGoldenCatState());
+				break;
+			case Enums.StoreItems.PowerSuperMouse:
+				price = UpgradePrice(item, storage.GetPowerSuperMouseState());
+				break;
+			case Enums.StoreItems.PowerCatFrenzy:
+				price = UpgradePrice(item, storage.GetPowerCatFrenzyState());
+				break;
+
+			// Weapons in stock: no more than 10 held.
+			case Enums.StoreItems.Cannon:
+				price = storage.GetAmountCannon() < 10 ? item.TextPrice[0] : -1;
+				break;
+			case Enums.StoreItems.Atomic:
+				price = storage.GetAmountAtomic() < 10 ? item.TextPrice[0] : -1;
+				break;
+
+			// Bought once.
+			case Enums.StoreItems.ExtraHeart:
+				price = storage.GetExtraHeartState() < 1 ? item.TextPrice[0] : -1;
+				break;
+			case Enums.StoreItems.SurvivalMode:
+				price = storage.GetSurvivalState() < 1 ? item.TextPrice[0] : -1;
+				break;
+
+			// Skips are priced by the current mission and only sold while it is open.
+			case Enums.StoreItems.SkipMission1:
+				return SkipMissionPrice(0);
+			case Enums.StoreItems.SkipMission2:
+				return SkipMissionPrice(1);
+			case Enums.StoreItems.SkipMission3:
+				return SkipMissionPrice(2);
+
+			default:
+				price = item.TextPrice[0];
+				break;
+		}
+
+		if (price > 0 && IsInPromotion(item.Item, storage.GetMissionsLevel()))
+			price = price / 2;
+		return price;
+	}
+
+	private int UpgradePrice(StoreItem item, int state)
+	{
+		return state < 3 ? item.TextPrice[state] : -1;
+	}
+
+	private int SkipMissionPrice(int missionInLevel)
+	{
+		int index = StorageManager.Instance.GetMissionsLevel() * 3 + missionInLevel;
+		if (MissionManager.Instance == null || index >= MissionManager.MISSIONS.Count)
+			return -1;
+
+		Mission mission = MissionManager.MISSIONS[index];
+		return MissionManager.Instance.missionsStatus[index] < mission.Total ? mission.Price : -1;
+	}
+
+	/// <summary>
+	/// The mission levels on which the store sells the item at half price.
+	/// </summary>
+	private bool IsInPromotion(Enums.StoreItems item, int missionsLevel)
+	{
+		switch (item)
+		{
+			case Enums.StoreItems.BetterLuck:      return missionsLevel == 1 || missionsLevel == 14;
+			case Enums.StoreItems.Atomic:          return missionsLevel == 2 || missionsLevel == 16;
+			case Enums.StoreItems.DoubleCoins:     return missionsLevel == 3 || missionsLevel == 13;
+			case Enums.StoreItems.SecondChance:    return missionsLevel == 4 || missionsLevel == 15;
+			case Enums.StoreItems.ExtraHeart:      return missionsLevel == 5;
+			case Enums.StoreItems.SurvivalMode:    return missionsLevel == 6;
+			case Enums.StoreItems.CoinValue:       return missionsLevel == 7;
+			case Enums.StoreItems.PowerCatFrenzy:  return missionsLevel == 8;
+			case Enums.StoreItems.PowerSuperMouse: return missionsLevel == 9;
+			case Enums.StoreItems.PowerGoldenCat:  return missionsLevel == 10;
+			case Enums.StoreItems.Sword:           return missionsLevel == 11;
+			case Enums.StoreItems.Cannon:          return missionsLevel == 12;
+			default:                               return false;
+		}
+	}
+
+	/// <summary>
+	/// Only a signed-in player reaches the leaderboard; the answer is not waited for.
+	/// </summary>
+	private void SubmitScore(int score)
+	{
+		if (!Social.localUser.authenticated)
+			return;
+
+		GameCenterLeaderboardFacade.Instance.Leaderboard = LEADERBOARD_ID;
+		GameCenterLeaderboardFacade.Instance.SubmitScore(score);
+	}
+
+	#endregion // METHODS
+}

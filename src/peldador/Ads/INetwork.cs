@@ -1,0 +1,10 @@
+namespace peldador.Ads
+{
+    /// <summary>
+    /// An ad network that must be started once before any other call.
+    /// </summary>
+    public interface INetwork
+    {
+        void Initialize();
+    }
+}

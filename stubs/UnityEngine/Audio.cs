@@ -1,0 +1,106 @@
+// Stand-in for the Unity engine's audio, legacy animation and renderers (AudioSource, Animation, Renderer, Material, LineRenderer, TextMesh): state only; see README.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	/// <summary>A blank clip: only the length the view gives it.</summary>
+	public class AudioClip : Object
+	{
+		public float length { get; internal set; }
+	}
+
+	/// <summary>Keeps what would be playing; no sound.</summary>
+	public class AudioSource : Behaviour
+	{
+		[NonSerialized] internal bool isPlayingNow;
+		public AudioClip clip { get; set; }
+		public bool loop { get; set; }
+		public float volume { get; set; } = 1f;
+		public void Play() { isPlayingNow = true; }
+		public void Stop() { isPlayingNow = false; }
+	}
+
+	/// <summary>A legacy animation clip's state; the view lists the clips with their names and lengths.</summary>
+	[Serializable]
+	public class AnimationState
+	{
+		internal string name;
+		public float length { get; internal set; }
+		public AnimationBlendMode blendMode { get; set; }
+		public bool enabled { get; set; }
+		public float normalizedTime { get; set; }
+		public float weight { get; set; } = 1f;
+		public WrapMode wrapMode { get; set; }
+	}
+
+	/// <summary>Legacy Animation, state only: Play marks the named clip as the playing one; unknown names are ignored.</summary>
+	public class Animation : Behaviour
+	{
+		internal List<AnimationState> clips = new List<AnimationState>();
+		[NonSerialized] internal AnimationState playing;
+
+		public AnimationState this[string name] { get { return clips.Find(c => c.name == name); } }
+
+		public bool Play(string animation) { return Play(animation, AnimationPlayMode.Stop); }
+		public bool Play(string animation, AnimationPlayMode mode)
+		{
+			var s = this[animation];
+			if (s == null) return false;
+			if (mode != AnimationPlayMode.Mix) foreach (var c in clips) c.enabled = false;
+			s.enabled = true;
+			s.normalizedTime = 0;
+			playing = s;
+			return true;
+		}
+	}
+
+	public class Material : Object
+	{
+		public Color color { get; set; } = new Color(1, 1, 1, 1);
+	}
+
+	public class Renderer : Component
+	{
+		bool enabledFlag = true;
+		Material mat;
+		[NonSerialized] bool ownMaterial;
+		public bool enabled { get { return enabledFlag; } set { enabledFlag = value; } }
+		/// <summary>As in Unity, the first read gives this renderer its own copy of the material.</summary>
+		public Material material
+		{
+			get
+			{
+				if (!ownMaterial)
+				{
+					var m = new Material();
+					if (mat != null) { m.color = mat.color; m.name = mat.name; }
+					mat = m; ownMaterial = true;
+				}
+				return mat;
+			}
+			set { mat = value; ownMaterial = true; }
+		}
+	}
+
+	public class LineRenderer : Renderer
+	{
+		internal List<Vector3> positions = new List<Vector3>();
+		internal Color startColor = new Color(1, 1, 1, 1), endColor = new Color(1, 1, 1, 1);
+		public void SetPosition(int index, Vector3 position)
+		{
+			while (positions.Count <= index) positions.Add(Vector3.zero);
+			positions[index] = position;
+		}
+		public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
+	}
+
+	public class TextMesh : Component
+	{
+		public string text { get; set; } = "";
+	}
+
+	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum AnimationBlendMode { Blend = 0, Additive = 1 }
+	public enum AnimationPlayMode { Stop = 0, Queue = 1, Mix = 2 }
+}
