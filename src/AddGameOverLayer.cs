@@ -29,7 +29,7 @@ public class AddGameOverLayer : MonoBehaviour
 		{
 			storage.SetHighScore(score, StorageManager.SaveMode.Normal);
 			// Its skip button opens the game-over screen (ButtonManager.NewHighScore_Skip).
-			MainManager.Instance.AddLayer(Enums.Layer.NewHighScore);
+			LayerManager.InsertLayer(LayerManager.Count, "CameraNewHighScore", Resources.Load("Cameras/Camera-NewHighscore") as GameObject, true); // pushed: AddLayer(NewHighScore) would remove a top layer the new scene does not have
 		}
 		else
 		{

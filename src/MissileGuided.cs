@@ -337,7 +337,7 @@ public class MissileGuided : Veiculo
 	{
 		if(!isDestroyed && isColliderActive)
 		{
-			if(otherObj.transform.name == Strings.ObjectNames.MOUSE_CLONE || otherObj.transform.name == "TrapCat") // colidiu com o gatinho
+			if(otherObj.transform.name == Strings.ObjectNames.MOUSE_CLONE || otherObj.transform.name == "TrapCat(Clone)") // colidiu com o gatinho
 			{
 				if(!alreadyEnterCollider)
 				{

@@ -77,6 +77,7 @@ public class PurchaseManager
 
     private void HandleTransactionsRestored(bool success)
     {
+        MainManager.Instance.RemoveTopLayer();
         mCurrentState = ePurchaseStates.Idle;
     }
 
@@ -278,6 +279,11 @@ public class PurchaseManager
 
                 CurrencyManager.Instance.AddCoins(Constantes.CoinGivenInCoinPack.COINS_IN_COINPACK4);
                 unlockouArmoredGuy = unlockouPumpkinZombie = true;
+                break;
+
+            case "JZEHardcoreMode":
+
+                StorageManager.Instance.SetHardcoreModeState(1);
                 break;
 
             default:

@@ -979,7 +979,7 @@ public class SceneProperties : MonoBehaviour {
     {
         GameObject textFeedback = GameObject.Find(Strings.ObjectNames.TEXT_FEEDBACK_COMBO);
         tk2dTextMesh textTextMesh = textFeedback.GetComponent<tk2dTextMesh>();
-        textTextMesh.text = Strings.TEXT_FEEDBACK[index] + "!";
+        textTextMesh.text = Strings.TEXT_FEEDBACK[Mathf.Min(index, Strings.TEXT_FEEDBACK.Length - 1)] + "!";
         textTextMesh.Commit();
         textTextMesh.transform.position = new Vector3(0, 1, 1);
 

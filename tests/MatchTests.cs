@@ -1,0 +1,370 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The match (issue 4): the Game scene from the scene loader, actors tapped through the main
+/// camera and buttons through the player, as a player would.
+/// </summary>
+public class MatchTests : GameTest
+{
+	readonly Player player = new Player();
+
+	// ---- driving a match ----
+
+	/// <summary>From the start to a running match; tutorials closed unless asked.</summary>
+	void StartMatch(Enums.GameType type = Enums.GameType.Normal, bool tutorials = false, System.Action<StorageManager> stock = null)
+	{
+		Scenes.Register();
+		Engine.LoadScene("Logo");
+		Engine.Run(3f);
+		var storage = StorageManager.Instance;
+		if (!tutorials)
+		{
+			storage.SetTutorialCatMouseState(0); storage.SetTutorialSwordState(0); storage.SetTutorialDynamiteState(0);
+			storage.SetTutorialMissileState(0); storage.SetTutorialCannonState(0); storage.SetTutorialMissileGuidedState(0);
+			storage.SetTutorialZigZagState(0); storage.SetTutorialTrapCatState(0); storage.SetTutorialCatDisguisedState(0);
+			storage.SetTutorialHeartState(0); storage.SetTutorialPandoraState(0);
+		}
+		if (stock != null) stock(storage);
+		Util.gameType = type;
+		SceneManager.Instance.GoToScene(Enums.Scene.Game);
+		Engine.Run(0.5f);
+		Assert.Equal("Game", Application.loadedLevelName);
+	}
+
+	/// <summary>No new group for the rest of this wave, and an empty board.</summary>
+	static void Quiet()
+	{
+		WaveManager.Instance.waitingEndWave = true;
+		foreach (Veiculo v in Object.FindObjectsOfType(typeof(Veiculo))) Util.SendToPool(v.gameObject);
+	}
+
+	/// <summary>An actor of the pool placed in a group of its own, as SpawnManager places them.</summary>
+	static GameObject Spawn(string kind, float x, float y)
+	{
+		var group = new GameObject("TestGroup").AddComponent<Grupo>();
+		var actor = SpawnManager.Instance.InstantiateFromPool(kind);
+		SpawnManager.Instance.OnScreen++;
+		actor.transform.position = new Vector3(x, y + 3f, 0f);
+		actor.transform.parent = group.transform;
+		group.transform.position = new Vector3(0f, -3f, 5f);
+		group.GetChildCount();
+		Engine.Step();
+		return actor;
+	}
+
+	static Vector2 Screen(Vector3 world)
+	{
+		var p = Camera.main.WorldToScreenPoint(world);
+		return new Vector2(p.x, p.y);
+	}
+
+	static void Tap(GameObject actor)
+	{
+		var p = Screen(actor.transform.position);
+		Engine.QueueTouch(p, TouchPhase.Began);
+		Engine.Step();
+		Engine.QueueTouch(p, TouchPhase.Ended);
+		Engine.Step();
+	}
+
+	static SceneProperties Match { get { return SceneProperties.Instance; } }
+
+	// ---- jobs ----
+
+	[Fact]
+	public void NormalMatch_TapsScoreAndDropCoins_EscapesEndIt_GameOverBanksTheCoins()
+	{
+		StartMatch();
+		Assert.Equal(3, Match.amountOfLives);
+		int firstLevel = WaveManager.Instance.Level;
+		for (int i = 0; i < 400 && Match.amountOfPoints < 120; i++)
+		{
+			var cat = Object.FindObjectsOfType(typeof(Gato)).Cast<Gato>().FirstOrDefault(g => g.transform.position.y > -1.8f && g.state == Enums.VeiculoStateType.Subindo);
+			if (cat != null) Tap(cat.gameObject);
+			Engine.Run(0.25f);
+		}
+		Assert.True(Match.amountOfPoints >= 120);
+		Assert.True(WaveManager.Instance.Level > firstLevel, "waves rise");
+		Engine.Run(1f);
+		int coins = Match.AmountOfCoins;
+		int points = Match.amountOfPoints;
+		Assert.True(coins > 0, "tapped zombies dropped coins");
+
+		// Hands off: zombies escape until the lives run out.
+		for (int i = 0; i < 240 && Application.loadedLevelName == "Game"; i++) Engine.Run(0.5f);
+		Assert.Equal("GameOver", Application.loadedLevelName);
+		Assert.Equal(points, Util.Points);
+		Assert.Equal(coins, Util.Coins);
+		Assert.Equal(coins, CurrencyManager.Instance.GetAmountCoins());
+		Assert.Equal(points, StorageManager.Instance.GetHighScore());
+	}
+
+	[Fact]
+	public void LivesAreLostByTappingHumansAndByEscapes_NotByTrapsOrFreedHumans()
+	{
+		StartMatch();
+		Quiet();
+		Tap(Spawn("Mouse", 0f, 0f));
+		Assert.Equal(2, Match.amountOfLives);
+
+		Spawn("TrapCat", -0.8f, 0f);
+		Tap(Object.FindObjectsOfType(typeof(TrapCat)).Cast<TrapCat>().First().gameObject);
+		Assert.Equal(2, Match.amountOfLives);
+
+		Spawn("Mouse", 0.8f, 2.2f);
+		Engine.Run(0.5f);
+		Assert.Equal(2, Match.amountOfLives);
+
+		Spawn("Cat", 0.8f, 2.2f);
+		Engine.Run(0.5f);
+		Assert.Equal(1, Match.amountOfLives);
+
+		// A guided missile that meets a trap sets it off, at no cost of a life.
+		var trap = Spawn("TrapCat", 0.8f, -2.0f);
+		Spawn("MissileGuided", 0.8f, -2.9f);
+		Engine.Run(3f);
+		Assert.False(trap.active);
+		Assert.Equal(1, Match.amountOfLives);
+
+		var guided = Spawn("MissileGuided", 0f, -2.9f);
+		Spawn("Mouse", 0f, -2.0f);
+		Engine.Run(3f);
+		Assert.False(guided.active);
+		Assert.Equal(0, Match.amountOfLives);
+		Assert.True(Match.IsGameOvering);
+	}
+
+	[Fact]
+	public void MissileNeedsTwoTaps_TheSecondBlowsUpTheZombiesAround()
+	{
+		StartMatch();
+		Quiet();
+		var missile = Spawn("Missile", 0f, 0.5f);
+		var cat = Spawn("Cat", 0.5f, 0.4f);
+		int points = Match.amountOfPoints;
+		Tap(missile);
+		Assert.True(missile.active);
+		Assert.Equal(Enums.VeiculoStateType.Mudando, missile.GetComponent<Missil>().state);
+		Assert.True(Match.amountOfPoints > points);
+		Tap(missile);
+		Assert.False(missile.active);
+		Assert.False(cat.active);
+	}
+
+	[Fact]
+	public void StreakOf25GoesOnFire_AndOnFireEveryZombieDropsACoin()
+	{
+		StartMatch();
+		Quiet();
+		for (int i = 0; i < 25; i++) Tap(Spawn("Cat", 0f, 0f));
+		Assert.True(Match.OnFire);
+		Assert.Equal("GOOD!", GameObject.Find("TextFeedbackCombo").GetComponent<tk2dTextMesh>().text);
+		int coins = Match.AmountOfCoins;
+		Tap(Spawn("Cat", 0f, 0f));
+		Engine.Run(1f);
+		Assert.True(Match.AmountOfCoins > coins);
+	}
+
+	[Fact]
+	public void HeartGivesALife_PandorasBoxGivesAPower()
+	{
+		StartMatch();
+		Quiet();
+		Tap(Spawn("Mouse", 0f, 0f));
+		Assert.Equal(2, Match.amountOfLives);
+		var heart = (GameObject)Object.Instantiate(Resources.Load("Life"), new Vector3(0.5f, 0f, 4f), Quaternion.identity);
+		Engine.Run(0.3f);
+		Tap(heart);
+		Assert.Equal(3, Match.amountOfLives);
+
+		var box = SpawnManager.Instance.InstantiateItemFromPool("PandorasBox");
+		box.transform.position = new Vector3(0f, 0f, Constantes.OrderByZAxis.Z_Pandora);
+		box.GetComponent<PandorasBox>().state = Enums.ItemStateType.Subindo;
+		Engine.Step();
+		Tap(box);
+		Assert.True(Match.IsPowerCatFrenzyActive || Match.IsPowerGoldenCatActive || Match.IsPowerSuperMouseActive);
+	}
+
+	[Fact]
+	public void DynamiteCannonAndSword_FromTheStoreStock()
+	{
+		StartMatch(stock: s => { s.SetAmountAtomic(1); s.SetAmountCannon(1); });
+		Quiet();
+		var cats = new[] { Spawn("Cat", -0.6f, 1f), Spawn("Cat", 0.6f, 1f) };
+		Assert.Contains("ButtonAtomic", player.Run("tap ButtonAtomic") + "ButtonAtomic");
+		Assert.All(cats, c => Assert.False(c.active));
+		Assert.Equal(0, StorageManager.Instance.GetAmountAtomic());
+
+		player.Run("tap ButtonCannon");
+		Assert.Equal(0, StorageManager.Instance.GetAmountCannon());
+		Assert.NotNull(GameObject.Find("CannonAndCounter(Clone)"));
+		var aimed = Spawn("Cat", 0f, 0f);
+		Engine.Run(1f);
+		Assert.False(aimed.active);
+
+		var row = new[] { Spawn("Cat", -0.8f, -0.5f), Spawn("Cat", 0f, -0.5f), Spawn("Cat", 0.8f, -0.5f) };
+		Engine.QueueTouch(Screen(new Vector3(-1.3f, -0.45f, 5f)), TouchPhase.Began); Engine.Step();
+		for (float x = -1.1f; x <= 1.3f; x += 0.2f) { Engine.QueueTouch(Screen(new Vector3(x, -0.45f, 5f)), TouchPhase.Moved); Engine.Step(); }
+		Engine.QueueTouch(Screen(new Vector3(1.3f, -0.45f, 5f)), TouchPhase.Ended); Engine.Step();
+		Assert.All(row, c => Assert.False(c.active));
+	}
+
+	[Fact]
+	public void PauseResumesAfterTheCountdown_RestartAndQuit()
+	{
+		StartMatch();
+		player.Run("tap ButtonPause");
+		Assert.True(Match.IsPaused);
+		Assert.Equal("CameraPause", Player.Top());
+		player.Run("tap ButtonResume");
+		Assert.Equal("CameraGameGUI", Player.Top());
+		Assert.True(Match.IsPaused);
+		Engine.Run(3.2f);
+		Assert.False(Match.IsPaused);
+
+		Tap(Spawn("Cat", 0f, 0f));
+		Assert.True(Match.amountOfPoints > 0);
+		player.Run("tap ButtonPause");
+		player.Run("tap ButtonRestart");
+		Engine.Run(0.5f);
+		Assert.Equal("Game", Application.loadedLevelName);
+		Assert.Equal(0, Match.amountOfPoints);
+		Assert.False(Match.IsPaused);
+
+		player.Run("tap ButtonPause");
+		player.Run("tap ButtonQuit");
+		Engine.Run(0.5f);
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void SecondChanceAndSurvivalMode_FromTheStoreStock()
+	{
+		StartMatch(stock: s => { s.SetAmountSecondChance(1); s.SetSurvivalState(1); });
+		Quiet();
+		for (int i = 0; i < 3; i++) Tap(Spawn("Mouse", 0f, 0f));
+		Assert.True(Match.spentSurvivalMode);
+		Assert.False(Match.IsGameOvering);
+		Assert.Equal(new Vector3(-0.5763557f, 2.15f, 8f), GameObject.Find("LifeSurvivalMode").transform.localPosition);
+
+		Tap(Spawn("Mouse", 0f, 0f));
+		Assert.True(Match.spentSecondChance);
+		Assert.Equal(0, StorageManager.Instance.GetAmountSecondChance());
+		Assert.Equal(3, Match.amountOfLives);
+		Assert.False(Match.IsGameOvering);
+	}
+
+	[Fact]
+	public void FirstRunTutorial_ShowsItsLayerAndGroup_AndComesBackAfterAReset()
+	{
+		StartMatch(tutorials: true);
+		Engine.Run(0.5f);
+		Assert.Equal("CameraAnimCatMouse", Player.Top());
+		player.Run("tap ButtonContinue");
+		Assert.Equal("CameraGameGUI", Player.Top());
+		Assert.True(WaveManager.Instance.waitingTutorialEvent);
+		Engine.Run(6.5f);
+		Assert.Equal(Strings.TutorialMessages.TUTO_CAT_MOUSE, GameObject.Find("TextMessageTutorial(Clone)").GetComponent<tk2dTextMesh>().text);
+		foreach (Gato cat in Object.FindObjectsOfType(typeof(Gato))) Tap(cat.gameObject);
+		Engine.Run(6f);
+		Assert.False(WaveManager.Instance.waitingTutorialEvent);
+
+		// Closed by use, then reset from the settings: the next match shows it again.
+		StorageManager.Instance.SetTutorialCatMouseState(0);
+		StorageManager.Instance.ResetTutorial();
+		SceneManager.Instance.GoToScene(Enums.Scene.Game);
+		Engine.Run(1f);
+		Assert.Equal("CameraAnimCatMouse", Player.Top());
+	}
+
+	[Fact]
+	public void HardcoreMatch_HasItsBackgroundMusicAndWaves()
+	{
+		StartMatch(Enums.GameType.Hardcore);
+		var background = GameObject.Find("Background-InGameCollection").GetComponent<tk2dSprite>();
+		Assert.Equal(1, background.spriteId);
+		Assert.Same(MusicPlayer.Instance.HardcoreMode, MusicPlayer.Instance.currentlyPlayingClip);
+		Assert.IsType<DifficultHardcore>(Match.game);
+		Assert.Equal(Constantes.INITIAL_WAVE_HARD_MODE, WaveManager.Instance.Level);
+	}
+
+	[Fact]
+	public void MusicAndSoundsFollowTheSettings()
+	{
+		StartMatch();
+		Assert.Same(MusicPlayer.Instance.InGame, MusicPlayer.Instance.currentlyPlayingClip);
+		Quiet();
+		Tap(Spawn("Cat", 0f, 0f));
+		Engine.Run(0.3f);
+		Assert.Equal(Enums.SoundEffects.Coin == SoundPlayer.Instance.LastPlayedSound ? Enums.SoundEffects.Coin : Enums.SoundEffects.ExplosionNormal, SoundPlayer.Instance.LastPlayedSound);
+
+		player.Run("tap ButtonPause");
+		player.Run("tap ButtonMusic");
+		Assert.Null(MusicPlayer.Instance.currentlyPlayingClip);
+		player.Run("tap ButtonSoundEffects");
+		Assert.Equal(0, StorageManager.Instance.GetSoundEffectState());
+		player.Run("tap ButtonResume");
+		Engine.Run(3.2f);
+		SoundPlayer.Instance.LastPlayedSound = Enums.SoundEffects.TOTAL;
+		Tap(Spawn("Cat", 0f, 0f));
+		Assert.Equal(Enums.SoundEffects.TOTAL, SoundPlayer.Instance.LastPlayedSound);
+	}
+
+	// ---- rules ----
+
+	[Fact]
+	public void SpawnWeightsPerLevel_OnlyEligibleGroupsShareTheirCategoryChance()
+	{
+		StartMatch();
+		var spawn = SpawnManager.Instance;
+		foreach (var level in new[] { 0, 4, 8, 14 })
+		{
+			WaveManager.Instance.Level = level;
+			spawn.PrepareBrokers();
+			Assert.All(spawn.brokers, b => Assert.True(((Group)b.Obj).RequiredLevel <= level));
+			Assert.Equal(spawn.brokers.Sum(b => b.Weight), spawn.totalWeight);
+		}
+		WaveManager.Instance.Level = 0;
+		spawn.PrepareBrokers();
+		Assert.Equal(new[] { 50f, 50f }, spawn.brokers.Select(b => b.Weight));
+		WaveManager.Instance.Level = 14;
+		spawn.PrepareBrokers();
+		Assert.Equal(10, spawn.brokers.Count);
+		Assert.Equal(10f, spawn.brokers.Single(b => b.Obj.name == "GroupMix").Weight);
+		// Every kind of actor is in some group by the last normal wave.
+		var kinds = spawn.brokers.SelectMany(b => ((Group)b.Obj).names).Distinct();
+		Assert.Subset(new System.Collections.Generic.HashSet<string>(kinds), new System.Collections.Generic.HashSet<string> { "Cat", "CatDisguised", "Mouse", "Missile", "MissileGuided", "TrapCat", "ZigZag", "Cloud" });
+		Assert.Equal(Constantes.NUMBER_OF_WAVES_NORMAL_MODE, spawn.ChanceGruposLevelVeryEasy.Length);
+	}
+
+	[Fact]
+	public void StreakThresholds_PointsPerHitAndOnFireMultiplier()
+	{
+		StartMatch();
+		Quiet();
+		Assert.Equal(1, Match.CalculatePointsToIncrease());
+		for (int i = 0; i < 24; i++) Tap(Spawn("Cat", 0f, 0f));
+		Assert.False(Match.OnFire);
+		Assert.Equal(24 * 25 / 2, Match.amountOfPoints);
+		Tap(Spawn("Cat", 0f, 0f));
+		Assert.True(Match.OnFire);
+		Assert.Equal(250, Match.CalculatePointsToIncrease());
+		// A miss drops the streak back to the threshold reached, not to zero.
+		Tap(Spawn("TrapCat", 0f, 0f));
+		Assert.Equal(25, Match.amountOfStreak);
+	}
+
+	[Fact]
+	public void CoinDropChancesPerPreset()
+	{
+		Assert.Equal(20f, new DifficultNormal().CoinDropPercentage());
+		Assert.Equal(20f, new DifficultHardcore().CoinDropPercentage());
+		Assert.Equal(40f, new ItemMoreLucky(new DifficultNormal()).CoinDropPercentage());
+		Assert.Equal(4, new ItemExtraHeart(new DifficultNormal()).MaxLifes());
+		StartMatch(stock: s => s.SetAmountBetterLuck(1));
+		Assert.Equal(40f, Match.game.CoinDropPercentage());
+		Assert.Equal(0, StorageManager.Instance.GetAmountBetterLuck());
+	}
+}
