@@ -146,11 +146,24 @@ public class Player
 	{
 		point = Vector2.zero;
 		var go = Find(name);
-		if (go == null) return false;
+		if (go == null) return Actor(name, out point);
 		var layer = Layers().First(l => l.Root.GetComponentsInChildren<Transform>().Contains(go.transform));
 		var box = go.GetComponent<BoxCollider>();
 		var world = box != null ? box.bounds.center : go.transform.position;
 		var p = layer.Camera.WorldToScreenPoint(world);
+		point = new Vector2(p.x, p.y);
+		return true;
+	}
+
+	/// <summary>An actor in play by name (the highest one first), through the main camera.</summary>
+	static bool Actor(string name, out Vector2 point)
+	{
+		point = Vector2.zero;
+		var actor = UnityEngine.Object.FindObjectsOfType(typeof(Veiculo)).Concat(UnityEngine.Object.FindObjectsOfType(typeof(Item)))
+			.Cast<Component>().Where(c => c.gameObject.name == name || c.gameObject.name == name + "(Clone)")
+			.OrderByDescending(c => c.transform.position.y).FirstOrDefault();
+		if (actor == null || Camera.main == null) return false;
+		var p = Camera.main.WorldToScreenPoint(actor.transform.position);
 		point = new Vector2(p.x, p.y);
 		return true;
 	}
