@@ -45,6 +45,7 @@ public class Player
 					lastScreen = Screen();
 					return lastScreen + Actors();
 				case "quit":
+					Application.Quit(); // the app closing: OnApplicationQuit (missions are saved there)
 					return "bye";
 				default:
 					return "unknown command: " + words[0] + " (tap NAME, swipe NAME NAME, back, wait SECONDS, show, quit)";
@@ -204,6 +205,7 @@ public class Player
 		var match = SceneProperties.Instance;
 		if (match != null)
 			sb.Append(string.Format("\n  match: score {0}, coins {1}, lives {2}", match.amountOfPoints, match.AmountOfCoins, match.amountOfLives));
+		sb.Append("\n  ads: banner " + (AdMobAndroid.IsBannerShown ? "shown" : "hidden") + ", interstitial " + (HZInterstitialAd.IsShowing ? "showing" : HZInterstitialAd.IsCached ? "cached" : "none"));
 		return sb.ToString();
 	}
 }

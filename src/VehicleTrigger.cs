@@ -39,6 +39,8 @@ public class VehicleTrigger : MonoBehaviour {
 				alreadyStop = true;
 				// The parent must have a StopChildren method to receive this message.
 				transform.parent.SendMessage("StopChildren");
+				// Every trigger already used on the way up (StartVehicle came first): the group goes on.
+				if (readyToGo) transform.parent.SendMessage("StartChildren");
 				
 				GameObject.Find(Strings.ObjectNames.BARRIER).GetComponent<Barrier>().MoveOut();
 				

@@ -44,21 +44,25 @@ public class LayerManagerTests : GameTest
 		Assert.Equal(new[] { 16f, 18f, 19f, 17f }, Depths(a, b, c, d));
 		Assert.Equal(90f, d.Root.transform.position.y);
 
-		// D, placed last, moves into A's freed slot; the layers above A drop one depth.
-		LayerManager.RemoveLayer(a);
+		// D, placed last, moves into B's freed slot; the layers above B drop one depth.
+		LayerManager.RemoveLayer(b);
 		Engine.Step();
-		Assert.True(a.Root == null);
+		Assert.True(b.Root == null);
+		Assert.Equal(30f, d.Root.transform.position.y);
+		Assert.Equal(new[] { 16f, 17f, 18f }, Depths(a, d, c));
+
+		LayerManager.BringToFront(a);
+		Assert.Equal(new[] { 16f, 17f, 18f }, Depths(d, c, a));
+		Assert.Equal(new[] { a, c, d }, LayerManager.GetLayers().Cast<PeldadorLayer>().ToArray());
+
+		// D took B's place in the placement order too: once C (placed last) is gone, D is the last
+		// placed and fills A's slot, so the next layer goes to the first free one.
+		LayerManager.RemoveLayer(c);
+		LayerManager.RemoveLayer(a);
 		Assert.Equal(0f, d.Root.transform.position.y);
-		Assert.Equal(new[] { 17f, 18f, 16f }, Depths(b, c, d));
-
-		LayerManager.BringToFront(d);
-		Assert.Equal(new[] { 16f, 17f, 18f }, Depths(b, c, d));
-		Assert.Equal(new[] { d, c, b }, LayerManager.GetLayers().Cast<PeldadorLayer>().ToArray());
-
-		// Slots 0, 30, 60 are taken again, so the next layer goes to the first free one.
 		var e = LayerManager.PushLayer("E", Prefab(false), false);
-		Assert.Equal(90f, e.Root.transform.position.y);
-		Assert.Equal(19f, e.Camera.depth);
+		Assert.Equal(30f, e.Root.transform.position.y);
+		Assert.Equal(new[] { 16f, 17f }, Depths(d, e));
 	}
 
 	[Fact]

@@ -280,6 +280,19 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
+	public void FirstRunTutorial_CatsTappedOnTheWayUp_TheWholeGroupStillLeaves()
+	{
+		StartMatch(tutorials: true);
+		Engine.Run(0.5f);
+		player.Run("tap ButtonContinue");
+		Engine.Run(1.5f);
+		foreach (Gato cat in Object.FindObjectsOfType(typeof(Gato))) Tap(cat.gameObject);
+		Engine.Run(14f);
+		Assert.False(WaveManager.Instance.waitingTutorialEvent);
+		Assert.DoesNotContain(Object.FindObjectsOfType(typeof(Veiculo)).Cast<Veiculo>(), v => v.state == Enums.VeiculoStateType.Parado);
+	}
+
+	[Fact]
 	public void HardcoreMatch_HasItsBackgroundMusicAndWaves()
 	{
 		StartMatch(Enums.GameType.Hardcore);

@@ -11,6 +11,12 @@ public abstract class PlayTest : GameTest
 {
 	protected Player player = new Player();
 
+	public override void Dispose()
+	{
+		Unibiller.AnswerPaidForTests = false;
+		base.Dispose();
+	}
+
 	/// <summary>Starts the game and waits for the menu.</summary>
 	protected void Start()
 	{
@@ -71,39 +77,58 @@ public abstract class PlayTest : GameTest
 		return t.gameObject.active ? t.GetComponent<tk2dTextMesh>().shownText : null;
 	}
 
+	/// <summary>Drags the store list with a finger from the screen's middle until the row is in view.</summary>
+	protected void ScrollTo(StoreItemMonobehaviour row)
+	{
+		for (int i = 0; i < 5; i++)
+		{
+			float y = LayerManager.GetLastLayer().Camera.WorldToScreenPoint(row.GetComponent<BoxCollider>().bounds.center).y;
+			if (y > 70 && y < 400) return;
+			float delta = Math.Max(-160f, Math.Min(160f, 240 - y)); // the finger stays on the list, off the bottom buttons
+			Engine.QueueTouch(new Vector2(160, 240), TouchPhase.Began);
+			for (int k = 1; k <= 10; k++) { Engine.Step(); Engine.QueueTouch(new Vector2(160, 240 + delta * k / 10), TouchPhase.Moved); }
+			Engine.Run(0.2f);
+			Engine.QueueTouch(new Vector2(160, 240 + delta), TouchPhase.Ended);
+			Do("wait 1");
+		}
+	}
+
 	/// <summary>Opens the row if closed and taps its buy button.</summary>
 	protected void Buy(string title)
 	{
 		var row = Row(title);
+		ScrollTo(row);
 		if (!row.isOpen) TapAt(row.gameObject);
-		Assert.True(row.isOpen);
+		Assert.True(row.isOpen, title);
 		TapAt(row.transform.FindChild("IconBuy").gameObject);
 	}
 
-	/// <summary>Hands off until the match is lost and the game-over screen is up.</summary>
+	/// <summary>Hands off until the match is lost and the game-over screen is up (past a new high score's screen).</summary>
 	protected void LoseMatch()
 	{
 		for (int i = 0; i < 300 && Application.loadedLevelName != "GameOver"; i++) Do("wait 0.5");
 		Do("wait 0.5");
 		Assert.Equal("GameOver", Application.loadedLevelName);
+		if (Top == "CameraNewHighScore") Do("tap ButtonSkip");
 	}
 
-	/// <summary>Taps the zombies that rise until the match has this many kills' worth of points.</summary>
+	/// <summary>Taps the zombies, missiles and zigzags that rise, humans spared, until the condition holds.</summary>
 	protected void TapZombies(Func<bool> until)
 	{
-		for (int i = 0; i < 2000 && !until(); i++)
+		for (int i = 0; i < 3000 && !until() && Application.loadedLevelName == "Game"; i++)
 		{
-			var cat = UnityEngine.Object.FindObjectsOfType(typeof(Gato)).Cast<Gato>()
-				.FirstOrDefault(g => g.transform.position.y > -1.8f && g.state == Enums.VeiculoStateType.Subindo);
-			if (cat != null)
+			foreach (Veiculo v in UnityEngine.Object.FindObjectsOfType(typeof(Veiculo)))
 			{
-				var p = Camera.main.WorldToScreenPoint(cat.transform.position);
+				if (v is Rato || v is TrapCat || v is CloudAnim || v.state != Enums.VeiculoStateType.Subindo || v.transform.position.y < -1.8f) continue;
+				var p = Camera.main.WorldToScreenPoint(v.transform.position);
 				Engine.QueueTouch(new Vector2(p.x, p.y), TouchPhase.Began);
 				Engine.Step();
 				Engine.QueueTouch(new Vector2(p.x, p.y), TouchPhase.Ended);
+				Engine.Step();
+				break;
 			}
-			Engine.Run(0.25f);
+			Engine.Run(0.1f);
 		}
-		Assert.True(until());
+		Assert.True(until(), "the match ended first");
 	}
 }
