@@ -13,8 +13,7 @@ public static class Program
 	{
 		var input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
 		var player = new Player();
-		Scenes.Register();
-		Engine.LoadScene("Logo");
+		Scenes.Start();
 		Console.WriteLine(player.Run("wait 0.02")); // the first frame shows the logo
 		string line;
 		while ((line = input.ReadLine()) != null)

@@ -13,6 +13,13 @@ public static partial class Scenes
 		Engine.RegisterSceneLoader(Load);
 	}
 
+	/// <summary>Starts the game on Logo as the host does.</summary>
+	public static void Start()
+	{
+		Register();
+		Engine.LoadScene("Logo");
+	}
+
 	static void Load(string name)
 	{
 		switch (name)

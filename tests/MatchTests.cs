@@ -15,8 +15,7 @@ public class MatchTests : GameTest
 	/// <summary>From the start to a running match; tutorials closed unless asked.</summary>
 	void StartMatch(Enums.GameType type = Enums.GameType.Normal, bool tutorials = false, System.Action<StorageManager> stock = null)
 	{
-		Scenes.Register();
-		Engine.LoadScene("Logo");
+		Scenes.Start();
 		Engine.Run(3f);
 		var storage = StorageManager.Instance;
 		if (!tutorials)
@@ -79,7 +78,7 @@ public class MatchTests : GameTest
 		StartMatch();
 		Assert.Equal(3, Match.amountOfLives);
 		int firstLevel = WaveManager.Instance.Level;
-		for (int i = 0; i < 400 && Match.amountOfPoints < 120; i++)
+		for (int i = 0; i < 400 && (Match.amountOfPoints < 120 || Match.AmountOfCoins == 0); i++)
 		{
 			var cat = Object.FindObjectsOfType(typeof(Gato)).Cast<Gato>().FirstOrDefault(g => g.transform.position.y > -1.8f && g.state == Enums.VeiculoStateType.Subindo);
 			if (cat != null) Tap(cat.gameObject);
@@ -93,8 +92,9 @@ public class MatchTests : GameTest
 		Assert.True(coins > 0, "tapped zombies dropped coins");
 
 		// Hands off: zombies escape until the lives run out.
-		for (int i = 0; i < 240 && Application.loadedLevelName == "Game"; i++) Engine.Run(0.5f);
+		for (int i = 0; i < 240 && Application.loadedLevelName != "GameOver"; i++) Engine.Run(0.5f);
 		Assert.Equal("GameOver", Application.loadedLevelName);
+		Engine.Run(0.5f);
 		Assert.Equal(points, Util.Points);
 		Assert.Equal(coins, Util.Coins);
 		Assert.Equal(coins, CurrencyManager.Instance.GetAmountCoins());

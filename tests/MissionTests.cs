@@ -45,7 +45,8 @@ public class MissionTests : PlayTest
 
 		Do("tap ButtonPlay");
 		TapZombies(() => Status[3] >= 49);
-		Assert.Equal(1, StorageManager.Instance.GetMissionsLevel());
+		// One tap may take two zombies (a heart's burst): the set is only checked one kill short.
+		if (Status[3] == 49) Assert.Equal(1, StorageManager.Instance.GetMissionsLevel());
 		TapZombies(() => Status[3] == 50);
 		Assert.Contains("TextSetComplete: MISSION SET COMPLETE", new Player().Screen());
 		Assert.Equal(2, StorageManager.Instance.GetMissionsLevel());

@@ -21,8 +21,7 @@ public abstract class PlayTest : GameTest
 	protected void Start()
 	{
 		player = new Player();
-		Scenes.Register();
-		Engine.LoadScene("Logo");
+		Scenes.Start();
 		Do("wait 0.5");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}

@@ -13,8 +13,7 @@ public class StartTests : GameTest
 	void Start()
 	{
 		player = new Player();
-		Scenes.Register();
-		Engine.LoadScene("Logo");
+		Scenes.Start();
 		Do("wait 0.5");
 	}
 
@@ -28,8 +27,7 @@ public class StartTests : GameTest
 	[Fact]
 	public void StartUpShowsTheLogoThenTheMenu()
 	{
-		Scenes.Register();
-		Engine.LoadScene("Logo");
+		Scenes.Start();
 		Engine.Step();
 		Assert.Equal("CameraLogoObbeNex", Player.Top());
 
