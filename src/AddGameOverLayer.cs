@@ -28,8 +28,9 @@ public class AddGameOverLayer : MonoBehaviour
 		if (score > storage.GetHighScore())
 		{
 			storage.SetHighScore(score, StorageManager.SaveMode.Normal);
-			// Its skip button opens the game-over screen (ButtonManager.NewHighScore_Skip).
-			LayerManager.InsertLayer(LayerManager.Count, "CameraNewHighScore", Resources.Load("Cameras/Camera-NewHighscore") as GameObject, true); // pushed: AddLayer(NewHighScore) would remove a top layer the new scene does not have
+			// Its skip button opens the game-over screen (ButtonManager.NewHighScore_Skip). Pushed
+			// here, as AddLayer(NewHighScore) would remove a top layer the new scene does not have.
+			LayerManager.InsertLayer(LayerManager.Count, "CameraNewHighScore", Resources.Load("Cameras/Camera-NewHighscore") as GameObject, true);
 		}
 		else
 		{
