@@ -28,11 +28,8 @@ public class Player
 			switch (words[0])
 			{
 				case "tap":
-					if (words.Length != 2) return "usage: tap NAME";
-					return Touch(words[1], null);
 				case "swipe":
-					if (words.Length != 3) return "usage: swipe NAME NAME";
-					return Touch(words[1], words[2]);
+					return Touch(words);
 				case "back":
 					Engine.QueueKeyDown(KeyCode.Escape);
 					return Frames(Settle);
@@ -43,12 +40,12 @@ public class Player
 					return Frames(seconds);
 				case "show":
 					lastScreen = Screen();
-					return lastScreen + Actors();
+					return lastScreen + World() + Actors();
 				case "quit":
 					Application.Quit(); // the app closing: OnApplicationQuit (missions are saved there)
 					return "bye";
 				default:
-					return "unknown command: " + words[0] + " (tap NAME, swipe NAME NAME, back, wait SECONDS, show, quit)";
+					return "unknown command: " + words[0] + " (tap NAME [N], swipe NAME [N] NAME [N], back, wait SECONDS, show, quit)";
 			}
 		}
 		catch (Exception e)
@@ -58,21 +55,39 @@ public class Player
 		}
 	}
 
-	/// <summary>A press on the first object and a release on the second (the same one for a tap).</summary>
-	string Touch(string from, string to)
+	/// <summary>
+	/// `tap NAME [N]` or `swipe NAME [N] NAME [N]`: a press on the first object and a release on the
+	/// second (the same one for a tap), each the Nth of its name on the screen counted from the top
+	/// (then from the left).
+	/// </summary>
+	string Touch(string[] words)
 	{
-		Vector2 a, b;
-		if (!Point(from, out a)) return "no object named " + from + " on screen";
-		if (to == null) b = a;
-		else if (!Point(to, out b)) return "no object named " + to + " on screen";
+		var targets = new List<KeyValuePair<string, int>>();
+		for (int i = 1; i < words.Length; i++)
+		{
+			int n = 1;
+			bool counted = i + 1 < words.Length && int.TryParse(words[i + 1], out n);
+			targets.Add(new KeyValuePair<string, int>(words[i], counted ? n : 1));
+			if (counted) i++;
+		}
+		if (targets.Count != (words[0] == "tap" ? 1 : 2) || targets.Any(t => t.Value < 1)) return "usage: tap NAME [N], swipe NAME [N] NAME [N]";
+		var points = new List<Vector2>();
+		foreach (var target in targets)
+		{
+			Vector2 point;
+			var missing = Point(target.Key, target.Value, out point);
+			if (missing != null) return missing;
+			points.Add(point);
+		}
+		Vector2 a = points[0], b = points[points.Count - 1];
 		Engine.QueueTouch(a, TouchPhase.Began);
 		string error = Step();
-		if (to != null && error == null)
+		// A swipe's finger moves a frame for every 10 points of the way, passing over what lies between.
+		int moves = points.Count == 2 ? Math.Max(2, (int)Math.Ceiling(Math.Sqrt((b.x - a.x) * (b.x - a.x) + (b.y - a.y) * (b.y - a.y)) / 10)) : 0;
+		for (int k = 1; k <= moves && error == null; k++)
 		{
-			Engine.QueueTouch(new Vector2((a.x + b.x) / 2f, (a.y + b.y) / 2f), TouchPhase.Moved);
+			Engine.QueueTouch(new Vector2(a.x + (b.x - a.x) * k / moves, a.y + (b.y - a.y) * k / moves), TouchPhase.Moved);
 			error = Step();
-			Engine.QueueTouch(b, TouchPhase.Moved);
-			error = error ?? Step();
 		}
 		Engine.QueueTouch(b, TouchPhase.Ended);
 		error = error ?? Step();
@@ -129,44 +144,58 @@ public class Player
 	/// <summary>An active object of the layers, top first, by name or by path under a layer root.</summary>
 	public static GameObject Find(string name)
 	{
-		foreach (var layer in Layers())
+		Camera camera;
+		return Matches(name, out camera).FirstOrDefault();
+	}
+
+	/// <summary>
+	/// The active objects of that name (or the one at that path under a layer root) on the topmost
+	/// layer that holds one, a button before its own text, with that layer's camera; else the
+	/// active objects with a collider of that name in the match's world, with the main camera.
+	/// </summary>
+	static List<GameObject> Matches(string name, out Camera camera)
+	{
+		var layers = Layers();
+		foreach (var layer in layers)
 		{
+			camera = layer.Camera;
 			// Only active objects are listed (inactive ones and their children are left out).
 			var shown = layer.Root.GetComponentsInChildren<Transform>().Select(t => t.gameObject).ToList();
 			var byPath = name.Contains("/") ? layer.Root.transform.FindChild(name) : null;
-			if (byPath != null && shown.Contains(byPath.gameObject)) return byPath.gameObject;
-			var found = shown.Where(g => g.name == name || g.name == name + "(Clone)")
-				.OrderBy(g => g.GetComponent<BoxCollider>() == null).FirstOrDefault();
-			if (found != null) return found;
+			if (byPath != null && shown.Contains(byPath.gameObject)) return new List<GameObject> { byPath.gameObject };
+			var found = shown.Where(g => g.name == name || g.name == name + "(Clone)").ToList();
+			if (found.Any(g => g.GetComponent<BoxCollider>() != null)) found.RemoveAll(g => g.GetComponent<BoxCollider>() == null);
+			if (found.Count > 0) return found;
 		}
+		camera = Camera.main;
+		var inLayers = new HashSet<Transform>(layers.SelectMany(l => l.Root.GetComponentsInChildren<Transform>()));
+		return UnityEngine.Object.FindObjectsOfType<BoxCollider>()
+			.Where(c => !inLayers.Contains(c.transform) && (c.gameObject.name == name || c.gameObject.name == name + "(Clone)"))
+			.Select(c => c.gameObject).ToList();
+	}
+
+	/// <summary>
+	/// The screen point (its collider's centre) of the Nth object of that name on the screen, counted
+	/// from the top, then from the left; null, or why there is none.
+	/// </summary>
+	static string Point(string name, int n, out Vector2 point)
+	{
+		point = Vector2.zero;
+		Camera camera;
+		var found = Matches(name, out camera);
+		if (found.Count == 0 || camera == null) return "no object named " + name + " on screen";
+		var onScreen = found.Select(g => camera.WorldToScreenPoint(g.GetComponent<BoxCollider>() != null ? g.GetComponent<BoxCollider>().bounds.center : g.transform.position))
+			.Where(OnScreen).OrderByDescending(p => p.y).ThenBy(p => p.x).ToList();
+		if (onScreen.Count == 0) return name + " is off the screen";
+		if (n > onScreen.Count) return "only " + onScreen.Count + " " + name + " on the screen";
+		point = new Vector2(onScreen[n - 1].x, onScreen[n - 1].y);
 		return null;
 	}
 
-	/// <summary>The screen point of the object (its collider's centre) through its layer's camera.</summary>
-	static bool Point(string name, out Vector2 point)
+	/// <summary>A camera's point lies on the screen, in front of the camera.</summary>
+	static bool OnScreen(Vector3 p)
 	{
-		point = Vector2.zero;
-		var go = Find(name);
-		if (go == null) return Actor(name, out point);
-		var layer = Layers().First(l => l.Root.GetComponentsInChildren<Transform>().Contains(go.transform));
-		var box = go.GetComponent<BoxCollider>();
-		var world = box != null ? box.bounds.center : go.transform.position;
-		var p = layer.Camera.WorldToScreenPoint(world);
-		point = new Vector2(p.x, p.y);
-		return true;
-	}
-
-	/// <summary>An actor in play by name (the highest one first), through the main camera.</summary>
-	static bool Actor(string name, out Vector2 point)
-	{
-		point = Vector2.zero;
-		var actor = UnityEngine.Object.FindObjectsOfType(typeof(Veiculo)).Concat(UnityEngine.Object.FindObjectsOfType(typeof(Item)))
-			.Cast<Component>().Where(c => c.gameObject.name == name || c.gameObject.name == name + "(Clone)")
-			.OrderByDescending(c => c.transform.position.y).FirstOrDefault();
-		if (actor == null || Camera.main == null) return false;
-		var p = Camera.main.WorldToScreenPoint(actor.transform.position);
-		point = new Vector2(p.x, p.y);
-		return true;
+		return p.z > 0 && p.x >= 0 && p.x <= UnityEngine.Screen.width && p.y >= 0 && p.y <= UnityEngine.Screen.height;
 	}
 
 	/// <summary>The layer stack from the bottom, then the texts shown and the buttons on the top layer.</summary>
@@ -180,14 +209,31 @@ public class Player
 		{
 			var root = layers[0].Root;
 			var camera = layers[0].Camera;
-			// A text behind the camera (as a switched-off X is put) is not seen.
-			foreach (var text in root.GetComponentsInChildren<tk2dTextMesh>().Where(t => t.enabled && camera.WorldToScreenPoint(t.transform.position).z > 0))
+			// A text behind the camera (as a switched-off X is put) or off the screen is not seen.
+			foreach (var text in root.GetComponentsInChildren<tk2dTextMesh>().Where(t => t.enabled && OnScreen(camera.WorldToScreenPoint(t.transform.position))))
 				sb.Append("\n  ").Append(text.gameObject.name).Append(": ").Append(text.shownText.Replace("\n", " / "));
 			var buttons = root.GetComponentsInChildren<AbstractComponent>()
-				.Where(b => b.GetComponent<BoxCollider>() != null)
+				.Where(b => b.GetComponent<BoxCollider>() != null && OnScreen(camera.WorldToScreenPoint(b.GetComponent<BoxCollider>().bounds.center)))
 				.Select(b => b.gameObject.name).Distinct();
 			if (buttons.Any()) sb.Append("\n  buttons: ").Append(string.Join(" ", buttons));
 		}
+		return sb.ToString();
+	}
+
+	/// <summary>
+	/// What the main camera shows in the world, outside the layers: its texts, and the objects with a
+	/// collider on the GUI layer (a tutorial's button).
+	/// </summary>
+	static string World()
+	{
+		var sb = new StringBuilder();
+		if (Camera.main == null) return "";
+		var inLayers = new HashSet<Transform>(Layers().SelectMany(l => l.Root.GetComponentsInChildren<Transform>()));
+		Func<Component, bool> seen = c => !inLayers.Contains(c.transform) && OnScreen(Camera.main.WorldToScreenPoint(c.transform.position));
+		foreach (var text in UnityEngine.Object.FindObjectsOfType<tk2dTextMesh>().Where(t => t.enabled && seen(t)))
+			sb.Append("\n  world text ").Append(text.gameObject.name).Append(": ").Append(text.shownText.Replace("\n", " / "));
+		foreach (var box in UnityEngine.Object.FindObjectsOfType<BoxCollider>().Where(b => seen(b) && b.gameObject.layer == LayerMask.NameToLayer("GUI") && b.GetComponent<Veiculo>() == null))
+			sb.Append("\n  world button ").Append(box.gameObject.name);
 		return sb.ToString();
 	}
 

@@ -3,8 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Scene object of the GameOver scene ("AddGameOverLayerAndSubmitScore"). On start it records the
 /// match score (local ranking, high score and, when signed in, the leaderboard) and opens the
-/// first screen: the new high score one, or else the game-over one. It also counts the store
-/// items the player can afford, for the badge on the game-over screen.
+/// first screen: the new high score one, or else the game-over one and the review prompt. It also
+/// counts the store items the player can afford, for the badge on the game-over screen.
 /// </summary>
 public class AddGameOverLayer : MonoBehaviour
 {
@@ -36,6 +36,8 @@ public class AddGameOverLayer : MonoBehaviour
 		{
 			// The first game over keeps the store tutorial, as NewHighScore_Skip does.
 			MainManager.Instance.AddGameOverLayer(storage.GetFirstTimePlayed() != 1);
+			// Then the review prompt, as after the new high score one.
+			ButtonManager.Instance.TryAddReviewPopup();
 		}
 	}
 

@@ -250,15 +250,6 @@ public class LayerManager : MonoBehaviour {
 		ListenTo(MouseHandler.Instance);
 	}
 	
-	/// <summary>
-	/// Each scene may bring its own MouseHandler, so the one listened to follows the live one.
-	/// </summary>
-	private void Update() {
-		if (mouseHandler != MouseHandler.Instance) {
-			ListenTo(MouseHandler.Instance);
-		}
-	}
-	
 	// ----------------------------------------------------------------
 	// Touches
 	private void ListenTo(MouseHandler handler) {

@@ -52,7 +52,10 @@ public class MainManager : MonoBehaviour
         
         PurchaseManager.Instance.Initialize();
         peldador.Admob.AdmobController.Initialize(Constantes.BANNER_AD_UNIT_ID);
-        if (AdsActivationManager.IsEnabled) peldador.Admob.AdmobController.CreateBanner(peldador.Admob.AdMobBannerKind.Phone320x50, peldador.Admob.AdMobAdPositionType.TopCenter);
+        if (AdsActivationManager.IsEnabled)
+        {
+            peldador.Admob.AdmobController.CreateBanner(peldador.Admob.AdMobBannerKind.Phone320x50, peldador.Admob.AdMobAdPositionType.TopCenter);
+        }
         
         peldador.Utils.GameTimeScheduler.Create();
 

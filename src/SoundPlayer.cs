@@ -13,11 +13,6 @@ public class SoundPlayer : MonoBehaviour
 	/// </summary>
 	public AudioSource[] Sounds;
 	
-	/// <summary>
-	/// Last effect played; TOTAL until one plays.
-	/// </summary>
-	public Enums.SoundEffects LastPlayedSound = Enums.SoundEffects.TOTAL;
-	
 	#endregion //ATTRIBUTES
 	
 	#region PROPERTIES
@@ -42,8 +37,6 @@ public class SoundPlayer : MonoBehaviour
 	{
 		if(StorageManager.Instance.GetSoundEffectState() == (int) Enums.OptionsState.On)
 		{
-			this.LastPlayedSound = sound;
-			
 			if(this.Sounds != null && (int) sound < this.Sounds.Length && this.Sounds[(int) sound] != null)
 			{
 				this.Sounds[(int) sound].Play();
@@ -51,5 +44,5 @@ public class SoundPlayer : MonoBehaviour
 		}
 	}
 	
-	#endregion METHODS
+	#endregion // METHODS
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Linq;
 
 /// <summary>
 /// Vehicle used in tutorial waves. It rises to y 0, stops while the message shows, then leaves
@@ -40,7 +41,10 @@ public class VehicleTrigger : MonoBehaviour {
 				// The parent must have a StopChildren method to receive this message.
 				transform.parent.SendMessage("StopChildren");
 				// Every trigger already used on the way up (StartVehicle came first): the group goes on.
-				if (readyToGo) transform.parent.SendMessage("StartChildren");
+				if (readyToGo)
+				{
+					transform.parent.SendMessage("StartChildren");
+				}
 				
 				GameObject.Find(Strings.ObjectNames.BARRIER).GetComponent<Barrier>().MoveOut();
 				
@@ -114,6 +118,15 @@ public class VehicleTrigger : MonoBehaviour {
 			}
 			else
 			{
+				// Nothing left to hit, however the pieces went (a missile blown up or fallen away on its
+				// way up, or a guided one flown off, counts no trigger down, and only the missile's blast
+				// takes the cats of level 4): the group goes on.
+				Veiculo[] pieces = transform.parent.GetComponentsInChildren<Veiculo>();
+				if (!readyToGo && (pieces.All(v => v is Rato || v is TrapCat) || (WaveManager.Instance.Level == 4 && !pieces.Any(v => v is Missil))))
+				{
+					transform.parent.SendMessage("StartChildren");
+				}
+				
 				if (readyToGo)
 				{
 					float moveAmount = Speed * Time.deltaTime;

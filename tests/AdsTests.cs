@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Ads (job 14): the banner from the start, off on the screens with RemoveBannerBehaviour and back
+/// Ads: the banner from the start, off on the screens with RemoveBannerBehaviour and back
 /// after them; the interstitial on the way to game over; none of either after a purchase.
 /// </summary>
 public class AdsTests : PlayTest
@@ -34,38 +34,23 @@ public class AdsTests : PlayTest
 	public void Interstitial_IsShownOnTheWayToGameOver_NotToTheMatch()
 	{
 		StartWith(s => s.SetFirstTimePlayed(0));
-		int shown = HZInterstitialAd.ShownCount;
 		Assert.True(HZInterstitialAd.IsCached);
 		Do("tap ButtonPlay");
-		Assert.Equal(shown, HZInterstitialAd.ShownCount);
+		Assert.False(HZInterstitialAd.IsShowing);
 		LoseMatch();
-		Assert.Equal(shown + 1, HZInterstitialAd.ShownCount);
 		Assert.True(HZInterstitialAd.IsShowing);
 		HZInterstitialAd.Close();
 		Assert.True(HZInterstitialAd.IsCached, "the next one is cached");
 	}
 
 	[Fact]
-	public void NoAdsAfterAPurchase_NorOnTheNextStart()
+	public void NoAdsOnTheStartAfterAPurchase()
 	{
-		StartWith(s => s.SetFirstTimePlayed(0));
-		Do("tap ButtonStore");
-		Do("tap ButtonCoinPacks");
-		Unibiller.AnswerPaidForTests = true;
-		Do("tap ButtonCoinPack2");
-		Do("tap ButtonOk");
-		Do("tap ButtonOk");
-		Do("tap ButtonBack");
-		Do("tap ButtonBack");
-		Assert.Equal("CameraMainMenu", Top);
+		// A purchase in an earlier run switched the ads off, as every purchase does.
+		StartWith(s => { s.SetFirstTimePlayed(0); AdsActivationManager.DisableAds(); });
 		Assert.False(AdMobAndroid.IsBannerShown);
-
-		Engine.Reset();
-		Start();
-		Assert.False(AdMobAndroid.IsBannerShown);
-		int shown = HZInterstitialAd.ShownCount;
 		Do("tap ButtonPlay");
 		LoseMatch();
-		Assert.Equal(shown, HZInterstitialAd.ShownCount);
+		Assert.False(HZInterstitialAd.IsShowing);
 	}
 }

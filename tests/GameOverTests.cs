@@ -2,8 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The game-over screen's other buttons (job 7) and the hardcore unlocks by score and by coins
-/// (job 11).
+/// The game-over screen's other buttons and the hardcore unlocks by score and by coins.
 /// </summary>
 public class GameOverTests : PlayTest
 {
@@ -45,10 +44,12 @@ public class GameOverTests : PlayTest
 		Assert.False(StorageManager.Instance.CachedPumpkinZombieActive);
 	}
 
-	[Fact]
-	public void ReviewPrompt_ComesAfterTheSecondPlay()
+	[Theory]
+	[InlineData(0)] // a new high score: asked after its screen
+	[InlineData(100000)] // none: asked over the game-over screen
+	public void ReviewPrompt_ComesAfterTheSecondPlay(int highScore)
 	{
-		StartWith(s => s.SetFirstTimePlayed(0));
+		StartWith(s => { s.SetFirstTimePlayed(0); s.SetHighScore(highScore, StorageManager.SaveMode.Normal); });
 		Do("tap ButtonPlay");
 		LoseMatch();
 		Assert.Equal("GameOver", Top);

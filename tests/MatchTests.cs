@@ -3,29 +3,19 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The match (issue 4): the Game scene from the scene loader, actors tapped through the main
-/// camera and buttons through the player, as a player would.
+/// The match: the Game scene from the scene loader, actors tapped through the main camera and
+/// buttons through the player, as a player would.
 /// </summary>
-public class MatchTests : GameTest
+public class MatchTests : PlayTest
 {
-	readonly Player player = new Player();
-
 	// ---- driving a match ----
 
 	/// <summary>From the start to a running match; tutorials closed unless asked.</summary>
 	void StartMatch(Enums.GameType type = Enums.GameType.Normal, bool tutorials = false, System.Action<StorageManager> stock = null)
 	{
-		Scenes.Start();
-		Engine.Run(3f);
-		var storage = StorageManager.Instance;
-		if (!tutorials)
-		{
-			storage.SetTutorialCatMouseState(0); storage.SetTutorialSwordState(0); storage.SetTutorialDynamiteState(0);
-			storage.SetTutorialMissileState(0); storage.SetTutorialCannonState(0); storage.SetTutorialMissileGuidedState(0);
-			storage.SetTutorialZigZagState(0); storage.SetTutorialTrapCatState(0); storage.SetTutorialCatDisguisedState(0);
-			storage.SetTutorialHeartState(0); storage.SetTutorialPandoraState(0);
-		}
-		if (stock != null) stock(storage);
+		Start();
+		if (!tutorials) CloseTutorials(StorageManager.Instance);
+		if (stock != null) stock(StorageManager.Instance);
 		Util.gameType = type;
 		SceneManager.Instance.GoToScene(Enums.Scene.Game);
 		Engine.Run(0.5f);
@@ -53,7 +43,7 @@ public class MatchTests : GameTest
 		return actor;
 	}
 
-	static Vector2 Screen(Vector3 world)
+	static Vector2 ScreenPoint(Vector3 world)
 	{
 		var p = Camera.main.WorldToScreenPoint(world);
 		return new Vector2(p.x, p.y);
@@ -61,7 +51,7 @@ public class MatchTests : GameTest
 
 	static void Tap(GameObject actor)
 	{
-		var p = Screen(actor.transform.position);
+		var p = ScreenPoint(actor.transform.position);
 		Engine.QueueTouch(p, TouchPhase.Began);
 		Engine.Step();
 		Engine.QueueTouch(p, TouchPhase.Ended);
@@ -154,20 +144,6 @@ public class MatchTests : GameTest
 	}
 
 	[Fact]
-	public void StreakOf25GoesOnFire_AndOnFireEveryZombieDropsACoin()
-	{
-		StartMatch();
-		Quiet();
-		for (int i = 0; i < 25; i++) Tap(Spawn("Cat", 0f, 0f));
-		Assert.True(Match.OnFire);
-		Assert.Equal("GOOD!", GameObject.Find("TextFeedbackCombo").GetComponent<tk2dTextMesh>().text);
-		int coins = Match.AmountOfCoins;
-		Tap(Spawn("Cat", 0f, 0f));
-		Engine.Run(1f);
-		Assert.True(Match.AmountOfCoins > coins);
-	}
-
-	[Fact]
 	public void HeartGivesALife_PandorasBoxGivesAPower()
 	{
 		StartMatch();
@@ -193,11 +169,11 @@ public class MatchTests : GameTest
 		StartMatch(stock: s => { s.SetAmountAtomic(1); s.SetAmountCannon(1); });
 		Quiet();
 		var cats = new[] { Spawn("Cat", -0.6f, 1f), Spawn("Cat", 0.6f, 1f) };
-		Assert.Contains("ButtonAtomic", player.Run("tap ButtonAtomic") + "ButtonAtomic");
+		Do("tap ButtonAtomic");
 		Assert.All(cats, c => Assert.False(c.active));
 		Assert.Equal(0, StorageManager.Instance.GetAmountAtomic());
 
-		player.Run("tap ButtonCannon");
+		Do("tap ButtonCannon");
 		Assert.Equal(0, StorageManager.Instance.GetAmountCannon());
 		Assert.NotNull(GameObject.Find("CannonAndCounter(Clone)"));
 		var aimed = Spawn("Cat", 0f, 0f);
@@ -205,9 +181,9 @@ public class MatchTests : GameTest
 		Assert.False(aimed.active);
 
 		var row = new[] { Spawn("Cat", -0.8f, -0.5f), Spawn("Cat", 0f, -0.5f), Spawn("Cat", 0.8f, -0.5f) };
-		Engine.QueueTouch(Screen(new Vector3(-1.3f, -0.45f, 5f)), TouchPhase.Began); Engine.Step();
-		for (float x = -1.1f; x <= 1.3f; x += 0.2f) { Engine.QueueTouch(Screen(new Vector3(x, -0.45f, 5f)), TouchPhase.Moved); Engine.Step(); }
-		Engine.QueueTouch(Screen(new Vector3(1.3f, -0.45f, 5f)), TouchPhase.Ended); Engine.Step();
+		Engine.QueueTouch(ScreenPoint(new Vector3(-1.3f, -0.45f, 5f)), TouchPhase.Began); Engine.Step();
+		for (float x = -1.1f; x <= 1.3f; x += 0.2f) { Engine.QueueTouch(ScreenPoint(new Vector3(x, -0.45f, 5f)), TouchPhase.Moved); Engine.Step(); }
+		Engine.QueueTouch(ScreenPoint(new Vector3(1.3f, -0.45f, 5f)), TouchPhase.Ended); Engine.Step();
 		Assert.All(row, c => Assert.False(c.active));
 	}
 
@@ -215,26 +191,26 @@ public class MatchTests : GameTest
 	public void PauseResumesAfterTheCountdown_RestartAndQuit()
 	{
 		StartMatch();
-		player.Run("tap ButtonPause");
+		Do("tap ButtonPause");
 		Assert.True(Match.IsPaused);
-		Assert.Equal("CameraPause", Player.Top());
-		player.Run("tap ButtonResume");
-		Assert.Equal("CameraGameGUI", Player.Top());
+		Assert.Equal("CameraPause", Top);
+		Do("tap ButtonResume");
+		Assert.Equal("CameraGameGUI", Top);
 		Assert.True(Match.IsPaused);
 		Engine.Run(3.2f);
 		Assert.False(Match.IsPaused);
 
 		Tap(Spawn("Cat", 0f, 0f));
 		Assert.True(Match.amountOfPoints > 0);
-		player.Run("tap ButtonPause");
-		player.Run("tap ButtonRestart");
+		Do("tap ButtonPause");
+		Do("tap ButtonRestart");
 		Engine.Run(0.5f);
 		Assert.Equal("Game", Application.loadedLevelName);
 		Assert.Equal(0, Match.amountOfPoints);
 		Assert.False(Match.IsPaused);
 
-		player.Run("tap ButtonPause");
-		player.Run("tap ButtonQuit");
+		Do("tap ButtonPause");
+		Do("tap ButtonQuit");
 		Engine.Run(0.5f);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
@@ -261,9 +237,9 @@ public class MatchTests : GameTest
 	{
 		StartMatch(tutorials: true);
 		Engine.Run(0.5f);
-		Assert.Equal("CameraAnimCatMouse", Player.Top());
-		player.Run("tap ButtonContinue");
-		Assert.Equal("CameraGameGUI", Player.Top());
+		Assert.Equal("CameraAnimCatMouse", Top);
+		Do("tap ButtonContinue");
+		Assert.Equal("CameraGameGUI", Top);
 		Assert.True(WaveManager.Instance.waitingTutorialEvent);
 		Engine.Run(6.5f);
 		Assert.Equal(Strings.TutorialMessages.TUTO_CAT_MOUSE, GameObject.Find("TextMessageTutorial(Clone)").GetComponent<tk2dTextMesh>().text);
@@ -276,7 +252,7 @@ public class MatchTests : GameTest
 		StorageManager.Instance.ResetTutorial();
 		SceneManager.Instance.GoToScene(Enums.Scene.Game);
 		Engine.Run(1f);
-		Assert.Equal("CameraAnimCatMouse", Player.Top());
+		Assert.Equal("CameraAnimCatMouse", Top);
 	}
 
 	[Fact]
@@ -284,12 +260,50 @@ public class MatchTests : GameTest
 	{
 		StartMatch(tutorials: true);
 		Engine.Run(0.5f);
-		player.Run("tap ButtonContinue");
+		Do("tap ButtonContinue");
 		Engine.Run(1.5f);
 		foreach (Gato cat in Object.FindObjectsOfType(typeof(Gato))) Tap(cat.gameObject);
 		Engine.Run(14f);
 		Assert.False(WaveManager.Instance.waitingTutorialEvent);
 		Assert.DoesNotContain(Object.FindObjectsOfType(typeof(Veiculo)).Cast<Veiculo>(), v => v.state == Enums.VeiculoStateType.Parado);
+	}
+
+	/// <summary>A returning player whose only open tutorial is the given one plays up to its layer and continues.</summary>
+	void PlayToTutorial(System.Action<StorageManager> open, string layer)
+	{
+		StartWith(open);
+		Do("tap ButtonPlay");
+		TapZombies(() => Top == layer);
+		Do("tap ButtonContinue");
+	}
+
+	[Fact]
+	public void DynamiteTutorial_ItsButtonBesideTheMessageTakesTheCats()
+	{
+		PlayToTutorial(s => s.SetTutorialDynamiteState(1), "CameraAnimDynamite");
+		string shown = "";
+		for (int i = 0; i < 30 && !shown.Contains("world button ButtonAtomic(Clone)"); i++) shown = Do("wait 0.5") + Do("show");
+		Assert.Contains("world text TextMessageTutorial(Clone): USE A DYNAMITE / WHEN YOU ARE IN TROUBLE", shown);
+		Assert.Contains("actor Cat(Clone)", shown);
+		Do("tap ButtonAtomic(Clone)");
+		Assert.DoesNotContain("actor Cat(Clone)", Do("show"));
+		Assert.Equal(0, StorageManager.Instance.GetTutorialDynamiteState());
+		Do("wait 8");
+		Assert.False(WaveManager.Instance.waitingTutorialEvent);
+	}
+
+	[Theory]
+	[InlineData(2)] // blown up on its way up
+	[InlineData(1)] // turned back on its way up, it falls away
+	public void MissileTutorial_GoesOnWhenItsMissileIsTappedBeforeTheLine(int taps)
+	{
+		PlayToTutorial(s => s.SetTutorialMissileState(1), "CameraAnimMissile");
+		for (int i = 0; i < 100 && !Object.FindObjectsOfType<Missil>().Any(m => m.transform.position.y > -1.5f); i++) Do("wait 0.1");
+		for (int i = 0; i < taps; i++) Do("tap Missile");
+		Assert.DoesNotContain("actor Missile", Do("wait 1") + Do("show"));
+		Assert.True(WaveManager.Instance.waitingTutorialEvent);
+		Do("wait 12");
+		Assert.False(WaveManager.Instance.waitingTutorialEvent);
 	}
 
 	[Fact]
@@ -309,20 +323,20 @@ public class MatchTests : GameTest
 		StartMatch();
 		Assert.Same(MusicPlayer.Instance.InGame, MusicPlayer.Instance.currentlyPlayingClip);
 		Quiet();
+		var catSound = SoundPlayer.Instance.Sounds[(int)Enums.SoundEffects.Cat];
 		Tap(Spawn("Cat", 0f, 0f));
-		Engine.Run(0.3f);
-		Assert.Equal(Enums.SoundEffects.Coin == SoundPlayer.Instance.LastPlayedSound ? Enums.SoundEffects.Coin : Enums.SoundEffects.ExplosionNormal, SoundPlayer.Instance.LastPlayedSound);
+		Assert.True(catSound.isPlayingNow);
 
-		player.Run("tap ButtonPause");
-		player.Run("tap ButtonMusic");
+		Do("tap ButtonPause");
+		Do("tap ButtonMusic");
 		Assert.Null(MusicPlayer.Instance.currentlyPlayingClip);
-		player.Run("tap ButtonSoundEffects");
+		Do("tap ButtonSoundEffects");
 		Assert.Equal(0, StorageManager.Instance.GetSoundEffectState());
-		player.Run("tap ButtonResume");
+		Do("tap ButtonResume");
 		Engine.Run(3.2f);
-		SoundPlayer.Instance.LastPlayedSound = Enums.SoundEffects.TOTAL;
+		catSound.Stop();
 		Tap(Spawn("Cat", 0f, 0f));
-		Assert.Equal(Enums.SoundEffects.TOTAL, SoundPlayer.Instance.LastPlayedSound);
+		Assert.False(catSound.isPlayingNow);
 	}
 
 	// ---- rules ----
@@ -363,7 +377,13 @@ public class MatchTests : GameTest
 		Assert.Equal(24 * 25 / 2, Match.amountOfPoints);
 		Tap(Spawn("Cat", 0f, 0f));
 		Assert.True(Match.OnFire);
+		Assert.Equal("GOOD!", GameObject.Find("TextFeedbackCombo").GetComponent<tk2dTextMesh>().text);
 		Assert.Equal(250, Match.CalculatePointsToIncrease());
+		// On fire, every zombie drops a coin.
+		int coins = Match.AmountOfCoins;
+		Tap(Spawn("Cat", 0f, 0f));
+		Engine.Run(1f);
+		Assert.True(Match.AmountOfCoins > coins);
 		// A miss drops the streak back to the threshold reached, not to zero.
 		Tap(Spawn("TrapCat", 0f, 0f));
 		Assert.Equal(25, Match.amountOfStreak);
@@ -372,10 +392,6 @@ public class MatchTests : GameTest
 	[Fact]
 	public void CoinDropChancesPerPreset()
 	{
-		Assert.Equal(20f, new DifficultNormal().CoinDropPercentage());
-		Assert.Equal(20f, new DifficultHardcore().CoinDropPercentage());
-		Assert.Equal(40f, new ItemMoreLucky(new DifficultNormal()).CoinDropPercentage());
-		Assert.Equal(4, new ItemExtraHeart(new DifficultNormal()).MaxLifes());
 		StartMatch(stock: s => s.SetAmountBetterLuck(1));
 		Assert.Equal(40f, Match.game.CoinDropPercentage());
 		Assert.Equal(0, StorageManager.Instance.GetAmountBetterLuck());

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Missions (job 10): progress from play and from the store, the completion popups, the mission
+/// Missions: progress from play and from the store, the completion popups, the mission
 /// screen with its level and bar, the next set after all three, and skipping for coins.
 /// </summary>
 public class MissionTests : PlayTest
@@ -77,12 +77,14 @@ public class MissionTests : PlayTest
 		Assert.Equal("120", Shown(Row("SKIP MISSION 1"), "TextPrice"));
 		Assert.Equal("KILL 50 ZOMBIES", Row("SKIP MISSION 1").transform.FindChild("TextDescription").GetComponent<tk2dTextMesh>().shownText);
 
-		// A skip button of the mission screens skips the first mission still open.
-		ButtonManager.Instance.PressedButton(Enums.ButtonType.Challenge_Skip);
-		ButtonManager.Instance.PressedButton(Enums.ButtonType.Skip);
+		// The mission screen's skip buttons skip the missions of the next set.
+		Do("tap ButtonBack");
+		Do("tap ButtonMissions");
+		Do("tap ButtonSkip1");
+		Do("tap ButtonSkip2");
 		Assert.Equal(new[] { 50, 1, 0 }, new[] { Status[3], Status[4], Status[5] });
 		Assert.Equal(110, Coins);
-		Buy("SKIP MISSION 3");
+		Do("tap ButtonSkip3");
 		Assert.Contains("YOU DON'T HAVE / ENOUGH COINS.", Screen);
 		Assert.Equal(110, Coins);
 		Assert.Equal(0, Status[5]);

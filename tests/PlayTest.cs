@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Base of the store, purchase, mission, ads and progress tests (issue 5): the game started as the
-/// host starts it, driven through Player, on a saved file chosen by the test.
+/// Base of the tests that play: the game started as the host starts it, driven through Player, on a
+/// saved file chosen by the test.
 /// </summary>
 public abstract class PlayTest : GameTest
 {
@@ -30,14 +30,19 @@ public abstract class PlayTest : GameTest
 	protected void StartWith(Action<StorageManager> saved)
 	{
 		Start();
-		var storage = StorageManager.Instance;
+		CloseTutorials(StorageManager.Instance);
+		saved(StorageManager.Instance);
+		Engine.Reset();
+		Start();
+	}
+
+	/// <summary>Every tutorial seen.</summary>
+	protected static void CloseTutorials(StorageManager storage)
+	{
 		storage.SetTutorialCatMouseState(0); storage.SetTutorialSwordState(0); storage.SetTutorialDynamiteState(0);
 		storage.SetTutorialMissileState(0); storage.SetTutorialCannonState(0); storage.SetTutorialMissileGuidedState(0);
 		storage.SetTutorialZigZagState(0); storage.SetTutorialTrapCatState(0); storage.SetTutorialCatDisguisedState(0);
 		storage.SetTutorialHeartState(0); storage.SetTutorialPandoraState(0);
-		saved(storage);
-		Engine.Reset();
-		Start();
 	}
 
 	protected string Do(string command)

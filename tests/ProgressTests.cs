@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Saved progress (job 13): what a run changes is found again when the game starts a second time on
+/// Saved progress: what a run changes is found again when the game starts a second time on
 /// the same PlayerPrefs file.
 /// </summary>
 public class ProgressTests : PlayTest

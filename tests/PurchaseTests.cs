@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// In-app purchases (job 9) through PurchaseManager and the billing stand-in: it answers unpaid, and
+/// In-app purchases through PurchaseManager and the billing stand-in: it answers unpaid, and
 /// the game says so; the test-only hook makes it answer paid.
 /// </summary>
 public class PurchaseTests : PlayTest

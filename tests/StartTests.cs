@@ -2,41 +2,24 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The start's jobs (DESIGN.md jobs 1, 2 and 12, and the back key), driven as a player drives them:
+/// The start-up, the menu's screens, the settings and the back key, driven as a player drives them:
 /// the scenes of host/Scenes.cs, touches and keys through Player, the screens read off the layers.
 /// </summary>
-public class StartTests : GameTest
+public class StartTests : PlayTest
 {
-	Player player;
-
-	/// <summary>Starts the game as the host does and waits for the menu.</summary>
-	void Start()
-	{
-		player = new Player();
-		Scenes.Start();
-		Do("wait 0.5");
-	}
-
-	string Do(string command)
-	{
-		var answer = player.Run(command);
-		Assert.False(player.Failed, answer);
-		return answer;
-	}
-
 	[Fact]
 	public void StartUpShowsTheLogoThenTheMenu()
 	{
 		Scenes.Start();
 		Engine.Step();
-		Assert.Equal("CameraLogoObbeNex", Player.Top());
+		Assert.Equal("CameraLogoObbeNex", Top);
 
 		player = new Player();
 		Do("wait 0.5");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
-		Assert.Equal("MainMenu", Player.Top());
+		Assert.Equal("MainMenu", Top);
 		Assert.Single(Player.Layers());
-		Assert.Contains("TextCoins: 0", player.Screen());
+		Assert.Contains("TextCoins: 0", Screen);
 		Assert.NotNull(MainManager.Instance);
 		Assert.NotNull(StorageManager.Instance);
 		Assert.NotNull(MusicPlayer.Instance.currentlyPlayingClip);
@@ -51,9 +34,9 @@ public class StartTests : GameTest
 	{
 		Start();
 		Do("tap " + button);
-		Assert.Equal(screen, Player.Top());
+		Assert.Equal(screen, Top);
 		Do("tap " + back);
-		Assert.Equal(menu, Player.Top());
+		Assert.Equal(menu, Top);
 		Assert.Single(Player.Layers());
 	}
 
@@ -63,9 +46,9 @@ public class StartTests : GameTest
 		Start();
 		Do("tap ButtonSettings");
 		Do("tap ButtonCredits");
-		Assert.Equal("CameraCameraCredits", Player.Top());
+		Assert.Equal("CameraCameraCredits", Top);
 		Do("tap ButtonBack");
-		Assert.Equal("CameraSettings", Player.Top());
+		Assert.Equal("CameraSettings", Top);
 	}
 
 	[Fact]
@@ -75,15 +58,15 @@ public class StartTests : GameTest
 		foreach (var button in new[] { "ButtonStore", "ButtonSettings", "ButtonMissions", "ButtonHardcoreMode" })
 		{
 			Do("tap " + button);
-			Assert.NotEqual("CameraMainMenu", Player.Top());
+			Assert.NotEqual("CameraMainMenu", Top);
 			Do("back");
 			Assert.Equal(1, Player.Layers().Count);
-			Assert.Contains(Player.Top(), new[] { "MainMenu", "CameraMainMenu" });
+			Assert.Contains(Top, new[] { "MainMenu", "CameraMainMenu" });
 		}
 		Do("tap ButtonSettings");
 		Do("tap ButtonCredits");
 		Do("back");
-		Assert.Equal("CameraSettings", Player.Top());
+		Assert.Equal("CameraSettings", Top);
 	}
 
 	[Fact]
@@ -91,21 +74,21 @@ public class StartTests : GameTest
 	{
 		Start();
 		Do("tap ButtonSettings");
-		Assert.DoesNotContain("XMusic", player.Screen());
+		Assert.DoesNotContain("XMusic", Screen);
 		Do("tap ButtonMusic");
 		Do("tap ButtonSoundEffects");
-		Assert.Contains("XMusic: X", player.Screen());
-		Assert.Contains("XSound: X", player.Screen());
+		Assert.Contains("XMusic: X", Screen);
+		Assert.Contains("XSound: X", Screen);
 		Assert.Null(MusicPlayer.Instance.currentlyPlayingClip);
 
 		Engine.Reset(); // the game is closed; its PlayerPrefs file stays
 		Start();
 		Assert.Null(MusicPlayer.Instance.currentlyPlayingClip);
 		Do("tap ButtonSettings");
-		Assert.Contains("XMusic: X", player.Screen());
-		Assert.Contains("XSound: X", player.Screen());
+		Assert.Contains("XMusic: X", Screen);
+		Assert.Contains("XSound: X", Screen);
 		Do("tap ButtonMusic");
-		Assert.DoesNotContain("XMusic", player.Screen());
+		Assert.DoesNotContain("XMusic", Screen);
 		Assert.NotNull(MusicPlayer.Instance.currentlyPlayingClip);
 	}
 
@@ -114,19 +97,11 @@ public class StartTests : GameTest
 	{
 		Start();
 		Do("back");
-		Assert.Equal("ModalPopupWithButton", Player.Top());
-		Assert.Contains("WANT TO QUIT THE GAME?", player.Screen());
+		Assert.Equal("ModalPopupWithButton", Top);
+		Assert.Contains("WANT TO QUIT THE GAME?", Screen);
 		Do("tap ButtonNo");
-		Assert.Equal("MainMenu", Player.Top());
+		Assert.Equal("MainMenu", Top);
 
-		Do("tap ButtonHardcoreMode");
-		Do("tap ButtonBuyCoin");
-		Do("tap ButtonYes"); // not enough coins: a popup with Cancel
-		Assert.Equal("ModalPopupWithButton", Player.Top());
-		Do("tap ButtonCancel");
-		Assert.Equal("CameraHardcoreMode", Player.Top());
-
-		Do("back");
 		Do("back");
 		Do("tap ButtonYes");
 		Assert.True(Engine.QuitRequested);

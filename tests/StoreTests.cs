@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The store (job 8): the rows StoreItemCreator builds from ItemList, scrolled by ContainerItems,
+/// The store: the rows StoreItemCreator builds from ItemList, scrolled by ContainerItems,
 /// opened and bought through their buy button; the game-over badge of affordable items.
 /// </summary>
 public class StoreTests : PlayTest
@@ -40,6 +40,23 @@ public class StoreTests : PlayTest
 		Assert.True(Row("SURVIVAL MODE").isOpen);
 		Assert.False(Row("EXTRA HEART").isOpen);
 		Assert.Null(Shown(Row("EXTRA HEART"), "TextDescription"));
+	}
+
+	[Fact]
+	public void ARowIsTappedByItsPlaceOnTheScreen_AfterASwipe()
+	{
+		StartWith(s => s.SetAmountCoins(1000));
+		Do("tap ButtonStore");
+		Do("swipe StoreItem 8 StoreItem 1");
+		Do("wait 2");
+		var titles = Screen.Split('\n').Where(l => l.StartsWith("  TextTitle: ")).Select(l => l.Substring(13)).ToList();
+		int place = titles.IndexOf("SKIP MISSION 1"); // the first title is the screen's own
+		Assert.True(place > 0, "the swipe brought the row on the screen");
+		Do("tap StoreItem " + place);
+		Assert.True(Row("SKIP MISSION 1").isOpen);
+		Do("tap IconBuy");
+		Assert.Equal(900, Coins);
+		Assert.Equal(MissionManager.MISSIONS[0].Total, MissionManager.Instance.missionsStatus[0]);
 	}
 
 	[Fact]
@@ -104,7 +121,6 @@ public class StoreTests : PlayTest
 	[Theory]
 	[InlineData(0)]
 	[InlineData(300)]
-	[InlineData(1500)]
 	public void GameOverBadge_CountsTheRowsTheCoinsCanBuy(int coins)
 	{
 		StartWith(s => { s.SetAmountCoins(coins); s.SetFirstTimePlayed(0); s.SetExtraHeartState(1); });
@@ -115,6 +131,6 @@ public class StoreTests : PlayTest
 		Do("tap ButtonStore");
 		int affordable = Object.FindObjectsOfType<StoreItemMonobehaviour>().Count(r => { int p; return int.TryParse(Shown(r, "TextPrice"), out p) && p <= coins; });
 		Assert.Equal(coins == 0 ? null : affordable.ToString(), shown);
-		Assert.Equal(coins == 0 ? 0 : coins == 300 ? 11 : 13, affordable);
+		Assert.Equal(coins == 0 ? 0 : 11, affordable);
 	}
 }

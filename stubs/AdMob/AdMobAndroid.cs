@@ -1,6 +1,4 @@
 // Stand-in for the Android AdMob plug-in (AdMobAndroid): no ads, keeps whether a banner is shown; see README.
-using peldador.Admob;
-
 public enum AdMobAndroidAd
 {
 	Banner,
@@ -18,12 +16,12 @@ public static class AdMobAndroid
 	{
 	}
 
-	public static void createBanner(AdMobAndroidAd type, AdMobAdPositionType placement)
+	public static void createBanner(AdMobAndroidAd type, System.Enum placement)
 	{
 		IsBannerShown = true;
 	}
 
-	public static void createBanner(string adUnitId, AdMobAndroidAd type, AdMobAdPositionType placement)
+	public static void createBanner(string adUnitId, AdMobAndroidAd type, System.Enum placement)
 	{
 		createBanner(type, placement);
 	}

@@ -31,9 +31,6 @@ public static class HZInterstitialAd
 	/// <summary>Whether an interstitial is on screen (until Close is called).</summary>
 	public static bool IsShowing { get; private set; }
 
-	/// <summary>How many interstitials were shown since the start.</summary>
-	public static int ShownCount { get; private set; }
-
 	public static bool isAvailable(string tag)
 	{
 		return IsCached;
@@ -50,7 +47,6 @@ public static class HZInterstitialAd
 		if (!IsCached || IsShowing) return;
 		IsCached = false;
 		IsShowing = true;
-		ShownCount++;
 		HeyzapAds.Raise("show", tag);
 	}
 

@@ -1,6 +1,9 @@
-// Stand-in for the Unity engine's audio, legacy animation and renderers (AudioSource, Animation, Renderer, Material, LineRenderer, TextMesh): state only; see README.
+// Stand-in for the Unity engine's audio, legacy animation and renderers (AudioSource, Animation, Renderer, Material, LineRenderer, TextMesh): state only, and clip events; see README.
 using System;
 using System.Collections.Generic;
+
+// The tests read what a source is playing, as a player hears it.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
 
 namespace UnityEngine
 {
@@ -21,11 +24,21 @@ namespace UnityEngine
 		public void Stop() { isPlayingNow = false; }
 	}
 
-	/// <summary>A legacy animation clip's state; the view lists the clips with their names and lengths.</summary>
+	/// <summary>A clip's event: at its time in the clip, the function is sent to the object's scripts.</summary>
+	[Serializable]
+	internal class ClipEvent
+	{
+		internal float time;
+		internal string function;
+	}
+
+	/// <summary>A legacy animation clip's state; the view lists the clips with their names, lengths and events.</summary>
 	[Serializable]
 	public class AnimationState
 	{
 		internal string name;
+		internal List<ClipEvent> events = new List<ClipEvent>();
+		[NonSerialized] internal float time;
 		public float length { get; internal set; }
 		public AnimationBlendMode blendMode { get; set; }
 		public bool enabled { get; set; }
@@ -34,7 +47,7 @@ namespace UnityEngine
 		public WrapMode wrapMode { get; set; }
 	}
 
-	/// <summary>Legacy Animation, state only: Play marks the named clip as the playing one; unknown names are ignored.</summary>
+	/// <summary>Legacy Animation, state only: Play marks the named clip as the playing one (unknown names are ignored) and its events follow.</summary>
 	public class Animation : Behaviour
 	{
 		internal List<AnimationState> clips = new List<AnimationState>();
@@ -50,8 +63,20 @@ namespace UnityEngine
 			if (mode != AnimationPlayMode.Mix) foreach (var c in clips) c.enabled = false;
 			s.enabled = true;
 			s.normalizedTime = 0;
+			s.time = 0;
 			playing = s;
 			return true;
+		}
+
+		/// <summary>The frame's time passes on the playing clip, which sends the events it reaches.</summary>
+		internal void Advance(float deltaTime)
+		{
+			var s = playing;
+			if (s == null || !s.enabled || !enabled) return;
+			float from = s.time;
+			s.time += deltaTime;
+			foreach (var e in s.events)
+				if (e.time > from && e.time <= s.time) gameObject.SendMessage(e.function, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 

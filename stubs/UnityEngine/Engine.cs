@@ -10,7 +10,7 @@ namespace UnityEngine
 {
 	/// <summary>
 	/// The engine's part: frames at 1/60 s, scene loading through a registered loader, an input queue.
-	/// Frame order: input, Start, Update, coroutines, LateUpdate, FixedUpdate, destroys, a pending LoadLevel, time.
+	/// Frame order: input, Start, Update, coroutines, animation clip events, LateUpdate, FixedUpdate, destroys, a pending LoadLevel, time.
 	/// An exception thrown by a script during a frame does not stop the frame; the first one is rethrown when it ends.
 	/// </summary>
 	public static class Engine
@@ -39,8 +39,6 @@ namespace UnityEngine
 
 		public static bool QuitRequested { get; internal set; }
 
-		/// <summary>Live scene objects (not asset templates), active or not, in creation order.</summary>
-		public static IEnumerable<GameObject> SceneObjects { get { return objects.Where(o => o.Live).ToArray(); } }
 
 		/// <summary>Destroys everything (OnDestroy errors ignored), clears Resources, time, input and pending work.</summary>
 		public static void Reset()
@@ -107,6 +105,8 @@ namespace UnityEngine
 					if (Runs(b)) Message(b, "Update");
 				}
 				RunCoroutines();
+				foreach (var go in objects.ToArray())
+					if (go.Live && go.ActiveInHierarchy) foreach (var a in go.comps.OfType<Animation>().ToArray()) a.Advance(Time.deltaTime);
 				foreach (var b in behaviours.ToArray()) if (b.started && Runs(b)) Message(b, "LateUpdate");
 				foreach (var b in behaviours.ToArray()) if (b.started && Runs(b)) Message(b, "FixedUpdate");
 				ProcessDestroys();
@@ -537,7 +537,6 @@ namespace UnityEngine
 	public class AsyncOperation
 	{
 		internal AsyncOperation() { }
-		public bool isDone { get { return true; } }
 	}
 
 	public sealed class WaitForSeconds
