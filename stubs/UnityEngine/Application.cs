@@ -45,8 +45,8 @@ namespace UnityEngine
 	public class TouchScreenKeyboard
 	{
 		internal TouchScreenKeyboard() { }
-		public bool done { get; internal set; }
-		public string text { get; set; } = "";
+		public bool done { get; }
+		public string text { get; } = "";
 	}
 
 	public class Texture2D : Object
@@ -54,6 +54,6 @@ namespace UnityEngine
 	}
 
 	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
-	public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
+	public enum NetworkReachability { NotReachable = 0, ReachableViaLocalAreaNetwork = 2 }
 	public enum SystemLanguage { English = 10, Portuguese = 28 }
 }

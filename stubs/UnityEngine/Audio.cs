@@ -87,10 +87,9 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		bool enabledFlag = true;
 		Material mat;
 		[NonSerialized] bool ownMaterial;
-		public bool enabled { get { return enabledFlag; } set { enabledFlag = value; } }
+		public bool enabled { set { } }
 		/// <summary>As in Unity, the first read gives this renderer its own copy of the material.</summary>
 		public Material material
 		{
@@ -104,20 +103,13 @@ namespace UnityEngine
 				}
 				return mat;
 			}
-			set { mat = value; ownMaterial = true; }
 		}
 	}
 
 	public class LineRenderer : Renderer
 	{
-		internal List<Vector3> positions = new List<Vector3>();
-		internal Color startColor = new Color(1, 1, 1, 1), endColor = new Color(1, 1, 1, 1);
-		public void SetPosition(int index, Vector3 position)
-		{
-			while (positions.Count <= index) positions.Add(Vector3.zero);
-			positions[index] = position;
-		}
-		public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
+		public void SetPosition(int index, Vector3 position) { }
+		public void SetColors(Color start, Color end) { }
 	}
 
 	public class TextMesh : Component
@@ -125,7 +117,7 @@ namespace UnityEngine
 		public string text { get; set; } = "";
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-	public enum AnimationBlendMode { Blend = 0, Additive = 1 }
-	public enum AnimationPlayMode { Stop = 0, Queue = 1, Mix = 2 }
+	public enum WrapMode { Once = 1 }
+	public enum AnimationBlendMode { Blend = 0 }
+	public enum AnimationPlayMode { Stop = 0, Mix = 2 }
 }

@@ -136,7 +136,6 @@ namespace UnityEngine
 				(xy + wz) * v.x + (1 - (xx + zz)) * v.y + (yz - wx) * v.z,
 				(xz - wy) * v.x + (yz + wx) * v.y + (1 - (xx + yy)) * v.z);
 		}
-		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w); }
 	}
 
 	public struct Color
@@ -160,7 +159,6 @@ namespace UnityEngine
 		public Vector3 origin { get { return o; } set { o = value; } }
 		internal Vector3 direction { get { return d; } }
 		public Vector3 GetPoint(float distance) { return o + d * distance; }
-		public override string ToString() { return "Origin: " + o + ", Dir: " + d; }
 	}
 
 	public struct Plane
@@ -181,18 +179,15 @@ namespace UnityEngine
 		public Bounds(Vector3 center, Vector3 size) { c = center; e = size * 0.5f; }
 		public Vector3 center { get { return c; } }
 		public Vector3 size { get { return e * 2f; } }
-		public Vector3 extents { get { return e; } }
 		internal Vector3 min { get { return c - e; } }
 		internal Vector3 max { get { return c + e; } }
-		public override string ToString() { return "Center: " + c + ", Extents: " + e; }
 	}
 
 	/// <summary>Seeded random numbers (System.Random).</summary>
 	public static class Random
 	{
 		static System.Random rng = new System.Random();
-		static int seedValue;
-		public static int seed { get { return seedValue; } set { seedValue = value; rng = new System.Random(value); } }
+		public static int seed { set { rng = new System.Random(value); } }
 		/// <summary>min inclusive, max exclusive (min when max &lt;= min).</summary>
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		/// <summary>min and max inclusive.</summary>

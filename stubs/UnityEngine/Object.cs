@@ -76,7 +76,7 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public string tag { get { return tagName; } set { tagName = value; } }
+		public string tag { set { tagName = value; } }
 		public int layer { get { return layerNum; } set { layerNum = value; } }
 
 		/// <summary>Unity 3 semantics: the object's own flag (effective activity also needs every parent active).</summary>
@@ -182,8 +182,8 @@ namespace UnityEngine
 
 		public Vector3 localPosition { get { return lp; } set { lp = value; } }
 		public Quaternion localRotation { get { return lr; } set { lr = value.Safe(); } }
-		public Vector3 localScale { get { return ls; } set { ls = value; } }
-		public Vector3 localEulerAngles { get { return lr.eulerAngles; } set { lr = Quaternion.Euler(value.x, value.y, value.z); } }
+		public Vector3 localScale { set { ls = value; } }
+		public Vector3 localEulerAngles { set { lr = Quaternion.Euler(value.x, value.y, value.z); } }
 
 		internal Vector3 lossyScale { get { return parentTr == null ? ls : Vector3.Scale(parentTr.lossyScale, ls); } }
 

@@ -57,7 +57,7 @@ namespace UnityEngine
 	{
 		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = new Vector3(1, 1, 1);
-		public Vector3 extents { get { return size * 0.5f; } set { size = value * 2f; } }
+		public Vector3 extents { get { return size * 0.5f; } }
 		internal override Bounds WorldBounds
 		{
 			get
@@ -74,17 +74,13 @@ namespace UnityEngine
 	{
 		internal Collider hitCollider;
 		internal Vector3 hitPoint;
-		internal float hitDistance;
 		public Collider collider { get { return hitCollider; } }
 		public Vector3 point { get { return hitPoint; } }
 		public Transform transform { get { return hitCollider == null ? null : hitCollider.transform; } }
-		public float distance { get { return hitDistance; } }
 	}
 
 	public class Collision
 	{
-		internal GameObject other;
-		public GameObject gameObject { get { return other; } }
 	}
 
 	/// <summary>Queries against the enabled BoxColliders of active scene objects; no simulation.</summary>
@@ -112,7 +108,7 @@ namespace UnityEngine
 				if (Hit(ray, c.WorldBounds, out t) && t <= distance && t < best)
 				{
 					best = t;
-					hitInfo.hitCollider = c; hitInfo.hitDistance = t; hitInfo.hitPoint = ray.GetPoint(t);
+					hitInfo.hitCollider = c; hitInfo.hitPoint = ray.GetPoint(t);
 				}
 			}
 			return hitInfo.hitCollider != null;
@@ -176,7 +172,7 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, int> layers = new Dictionary<string, int>
 		{
-			{ "Default", 0 }, { "TransparentFX", 1 }, { "Ignore Raycast", 2 }, { "Water", 4 }, { "UI", 5 }, { "GUI", 8 }
+			{ "GUI", 8 }
 		};
 		public static int NameToLayer(string layerName) { int l; return layerName != null && layers.TryGetValue(layerName, out l) ? l : -1; }
 	}
@@ -222,8 +218,8 @@ namespace UnityEngine
 		internal const int SystemSetting = -2;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
-	public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum TouchPhase { Began, Moved, Ended, Canceled }
+	public enum CameraClearFlags { Skybox = 1, Depth = 3 }
+	public enum ScreenOrientation { Portrait = 1, AutoRotation = 5 }
+	public enum KeyCode { Escape = 27 }
 }
