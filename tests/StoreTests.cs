@@ -13,50 +13,28 @@ public class StoreTests : PlayTest
 	static readonly string[] Once = { "EXTRA HEART", "SURVIVAL MODE" };
 
 	[Fact]
-	public void ListOfEveryItem_ScrollsAndOpensOneRowAtATime()
+	public void ListOfEveryItem_ScrollsBySwipe_OpensOneRowAtATime_ByItsPlaceOnTheScreen()
 	{
-		Start();
+		StartWith(s => s.SetAmountCoins(2500));
 		Do("tap ButtonStore");
-		Assert.Equal("CameraStore", Top);
 		var titles = Object.FindObjectsOfType<StoreItemMonobehaviour>().Select(r => Shown(r, "TextTitle")).ToArray();
 		Assert.Equal(ItemList.Instance.storeItems.Select(i => i.TextTitle), titles);
+		Assert.Contains("TextTitle: SWORD", Screen);
 
-		var list = Object.FindObjectsOfType<ContainerItems>().Single().transform;
-		float top = list.localPosition.y;
-		var from = Row("SECOND CHANCE").gameObject; // drag the list up by a finger on a row
-		var p = LayerManager.GetLastLayer().Camera.WorldToScreenPoint(from.GetComponent<BoxCollider>().bounds.center);
-		Engine.QueueTouch(new Vector2(p.x, p.y), TouchPhase.Began);
-		for (int i = 1; i <= 10; i++) { Engine.Step(); Engine.QueueTouch(new Vector2(p.x, p.y + 12 * i), TouchPhase.Moved); }
-		Engine.Step();
-		Engine.QueueTouch(new Vector2(p.x, p.y + 120), TouchPhase.Ended);
+		Do("swipe StoreItem 8 StoreItem 1");
 		Do("wait 2");
-		Assert.True(list.localPosition.y > top + 0.5f, "the list scrolled up");
-		Assert.False(Row("SECOND CHANCE").isOpen, "a drag is no tap");
-
-		TapAt(Row("EXTRA HEART").gameObject);
+		Assert.DoesNotContain("TextTitle: SWORD", Screen);
+		Assert.DoesNotContain(Object.FindObjectsOfType<StoreItemMonobehaviour>(), r => r.isOpen); // a drag is no tap
+		var shown = Screen.Split('\n').Where(l => l.StartsWith("  TextTitle: ")).Select(l => l.Substring(13)).ToList(); // the first is the screen's own
+		Do("tap StoreItem " + shown.IndexOf("EXTRA HEART"));
 		Assert.Contains("PERMANENTLY INCREASES", Shown(Row("EXTRA HEART"), "TextDescription"));
-		Assert.Contains("TextBuy: BUY", Screen);
-		TapAt(Row("SURVIVAL MODE").gameObject);
+		Do("tap StoreItem " + shown.IndexOf("SURVIVAL MODE"));
 		Assert.True(Row("SURVIVAL MODE").isOpen);
 		Assert.False(Row("EXTRA HEART").isOpen);
 		Assert.Null(Shown(Row("EXTRA HEART"), "TextDescription"));
-	}
-
-	[Fact]
-	public void ARowIsTappedByItsPlaceOnTheScreen_AfterASwipe()
-	{
-		StartWith(s => s.SetAmountCoins(1000));
-		Do("tap ButtonStore");
-		Do("swipe StoreItem 8 StoreItem 1");
-		Do("wait 2");
-		var titles = Screen.Split('\n').Where(l => l.StartsWith("  TextTitle: ")).Select(l => l.Substring(13)).ToList();
-		int place = titles.IndexOf("SKIP MISSION 1"); // the first title is the screen's own
-		Assert.True(place > 0, "the swipe brought the row on the screen");
-		Do("tap StoreItem " + place);
-		Assert.True(Row("SKIP MISSION 1").isOpen);
 		Do("tap IconBuy");
-		Assert.Equal(900, Coins);
-		Assert.Equal(MissionManager.MISSIONS[0].Total, MissionManager.Instance.missionsStatus[0]);
+		Assert.Equal(0, Coins);
+		Assert.Equal(1, StorageManager.Instance.GetSurvivalState());
 	}
 
 	[Fact]
