@@ -168,7 +168,7 @@ public class Player
 			if (found.Count > 0) return found;
 		}
 		camera = Camera.main;
-		var inLayers = new HashSet<Transform>(layers.SelectMany(l => l.Root.GetComponentsInChildren<Transform>()));
+		var inLayers = InLayers(layers);
 		return UnityEngine.Object.FindObjectsOfType<BoxCollider>()
 			.Where(c => !inLayers.Contains(c.transform) && (c.gameObject.name == name || c.gameObject.name == name + "(Clone)"))
 			.Select(c => c.gameObject).ToList();
@@ -190,6 +190,12 @@ public class Player
 		if (n > onScreen.Count) return "only " + onScreen.Count + " " + name + " on the screen";
 		point = new Vector2(onScreen[n - 1].x, onScreen[n - 1].y);
 		return null;
+	}
+
+	/// <summary>Every active object of the layers: the world is what lies outside them.</summary>
+	static HashSet<Transform> InLayers(List<PeldadorLayer> layers)
+	{
+		return new HashSet<Transform>(layers.SelectMany(l => l.Root.GetComponentsInChildren<Transform>()));
 	}
 
 	/// <summary>A camera's point lies on the screen, in front of the camera.</summary>
@@ -226,9 +232,9 @@ public class Player
 	/// </summary>
 	static string World()
 	{
-		var sb = new StringBuilder();
 		if (Camera.main == null) return "";
-		var inLayers = new HashSet<Transform>(Layers().SelectMany(l => l.Root.GetComponentsInChildren<Transform>()));
+		var sb = new StringBuilder();
+		var inLayers = InLayers(Layers());
 		Func<Component, bool> seen = c => !inLayers.Contains(c.transform) && OnScreen(Camera.main.WorldToScreenPoint(c.transform.position));
 		foreach (var text in UnityEngine.Object.FindObjectsOfType<tk2dTextMesh>().Where(t => t.enabled && seen(t)))
 			sb.Append("\n  world text ").Append(text.gameObject.name).Append(": ").Append(text.shownText.Replace("\n", " / "));
