@@ -31,7 +31,8 @@ public class Player
 				case "swipe":
 					return Touch(words);
 				case "back":
-					Engine.QueueKeyDown(KeyCode.Escape);
+					if (HZInterstitialAd.IsShowing) HZInterstitialAd.Close(); // a shown interstitial takes the key and closes
+					else Engine.QueueKeyDown(KeyCode.Escape);
 					return Frames(Settle);
 				case "wait":
 					float seconds;

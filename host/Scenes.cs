@@ -66,7 +66,7 @@ public static partial class Scenes
 		ScreenInput();
 		var logo = New<Logo>("Logo");
 		logo.secondsToWait = 2f;
-		logo.sceneToGo = Enums.Scene.MainMenu;
+		logo.sceneToGo = Enums.Scene.Intro;
 	}
 
 	static void Intro()

@@ -2,17 +2,12 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Ads: the banner from the start, off on the screens with RemoveBannerBehaviour and back
-/// after them; the interstitial on the way to game over; none of either after a purchase.
+/// Ads: the banner from the start, off on the screens with RemoveBannerBehaviour and back after
+/// them; the interstitial on the way to each game over, closed by the back key; none of either
+/// after a purchase.
 /// </summary>
 public class AdsTests : PlayTest
 {
-	public AdsTests()
-	{
-		HZInterstitialAd.Close(); // the plug-ins are static: what an earlier test left is taken down
-		AdMobAndroid.destroyBanner();
-	}
-
 	[Fact]
 	public void Banner_IsShownFromTheStart_AndHiddenOnTheStoreScreensOnly()
 	{
@@ -31,7 +26,7 @@ public class AdsTests : PlayTest
 	}
 
 	[Fact]
-	public void Interstitial_IsShownOnTheWayToGameOver_NotToTheMatch()
+	public void Interstitial_IsShownOnTheWayToEachGameOver_NotToTheMatch_AndTheBackKeyClosesIt()
 	{
 		StartWith(s => s.SetFirstTimePlayed(0));
 		Assert.True(HZInterstitialAd.IsCached);
@@ -39,8 +34,12 @@ public class AdsTests : PlayTest
 		Assert.False(HZInterstitialAd.IsShowing);
 		LoseMatch();
 		Assert.True(HZInterstitialAd.IsShowing);
-		HZInterstitialAd.Close();
-		Assert.True(HZInterstitialAd.IsCached, "the next one is cached");
+		Do("back");
+		Assert.False(HZInterstitialAd.IsShowing);
+		Assert.Equal("GameOver", Top);
+		Do("tap ButtonPlayAgain");
+		LoseMatch();
+		Assert.True(HZInterstitialAd.IsShowing, "the next game over shows another");
 	}
 
 	[Fact]

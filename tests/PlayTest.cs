@@ -11,18 +11,25 @@ public abstract class PlayTest : GameTest
 {
 	protected Player player = new Player();
 
+	protected PlayTest()
+	{
+		HZInterstitialAd.Close(); // the plug-ins are static: what an earlier test left is taken down
+		AdMobAndroid.destroyBanner();
+	}
+
 	public override void Dispose()
 	{
 		Unibiller.AnswerPaidForTests = false;
 		base.Dispose();
 	}
 
-	/// <summary>Starts the game and waits for the menu.</summary>
+	/// <summary>Starts the game, skips the intro and waits for the menu.</summary>
 	protected void Start()
 	{
 		player = new Player();
 		Scenes.Start();
 		Do("wait 0.5");
+		Do("tap ButtonSkip");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 

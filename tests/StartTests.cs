@@ -7,8 +7,11 @@ using Xunit;
 /// </summary>
 public class StartTests : PlayTest
 {
-	[Fact]
-	public void StartUpShowsTheLogoThenTheMenu()
+	[Theory]
+	[InlineData("tap ButtonSkip")]
+	[InlineData("back")]
+	[InlineData("wait 13")]
+	public void StartUpShowsTheLogoThenTheIntro_WhoseSkipBackKeyAndWaitLeadToTheMenu(string leave)
 	{
 		Scenes.Start();
 		Engine.Step();
@@ -16,6 +19,8 @@ public class StartTests : PlayTest
 
 		player = new Player();
 		Do("wait 0.5");
+		Assert.Equal("CameraIntro", Top);
+		Do(leave);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Assert.Equal("MainMenu", Top);
 		Assert.Single(Player.Layers());
