@@ -11,15 +11,12 @@ public abstract class PlayTest : GameTest
 {
 	protected Player player = new Player();
 
-	protected PlayTest()
-	{
-		HZInterstitialAd.Close(); // the plug-ins are static: what an earlier test left is taken down
-		AdMobAndroid.destroyBanner();
-	}
-
 	public override void Dispose()
 	{
+		// The plug-ins are static: what this test left is taken down.
 		Unibiller.AnswerPaidForTests = false;
+		HZInterstitialAd.Close();
+		AdMobAndroid.destroyBanner();
 		base.Dispose();
 	}
 
