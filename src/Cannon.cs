@@ -145,10 +145,12 @@ public class Cannon : MonoBehaviour
 
 	public void DestroyThisCannon()
 	{
-		// The parent is destroyed, not only this object, so the ammo box and aim line holder go
-		// with it. Unity defers the actual destroy to the end of the frame, which is why
-		// myTransform is still readable below.
+		// The parent is destroyed, not only this object, so the ammo box goes with it; the aim line
+		// and the aim marker stand apart and go too. Unity defers the actual destroy to the end of
+		// the frame, which is why myTransform is still readable below.
 		Destroy(transform.parent.gameObject);
+		Destroy(aimLine);
+		Destroy(aim);
 
 		GameObject obj_explosion = SpawnManager.Instance.InstantiateObjectFromPool(Strings.AnimationNames.EXPLOSION_NORMAL);
 		obj_explosion.GetComponent<ExplosionNormal>().PlayAnim(false);

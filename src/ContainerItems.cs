@@ -70,7 +70,7 @@ public class ContainerItems : AbstractComponent {
 	/// press to the item under the finger.
 	/// </summary>
 	private void ContainerItems_RayDown(AbstractComponent sender, RayEventArgs e) {
-		this.actualMouseY = this.initialMouseY = e.Hit.Value.point.y;
+		this.previousMouseY = this.actualMouseY = this.initialMouseY = e.Hit.Value.point.y;
 		this.deltaY = 0;
 		this.lastDelta = 0;
 		
@@ -150,7 +150,8 @@ public class ContainerItems : AbstractComponent {
 		// Example: pressed at y 2.0, now at 1.5, so deltaY is 0.5 and the list sits 0.5 below its
 		// anchor.
 		this.deltaY = this.initialMouseY - this.actualMouseY;
-		this.lastDelta = this.deltaY;
+		this.lastDelta = this.previousMouseY - this.actualMouseY;
+		this.previousMouseY = this.actualMouseY;
 		
 		this.gameObject.transform.localPosition =
 			new Vector3(this.gameObject.transform.localPosition.x,

@@ -279,7 +279,7 @@ public class Gato : Veiculo
 			
 			SoundPlayer.Instance.PlaySound(Enums.SoundEffects.GoldenCat);
 			
-			Scene.coinText.text = "3s";
+			Scene.coinText.text = "3$";
 			Scene.coinText.Commit();
 			
 			Scene.coinGameObject.transform.position = new Vector3(myTransform.position.x, myTransform.position.y + 0.5f, myTransform.position.z - 4.2f);

@@ -9,6 +9,7 @@ public class KeyboardManager : MonoBehaviour
 	void Start()
 	{	
 		Debug.Log("Android");
+		key = TouchScreenKeyboard.Open("");
 		// Removes the top layer as soon as this starts.
 		MainManager.Instance.RemoveTopLayer();
 	}
@@ -16,8 +17,7 @@ public class KeyboardManager : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		// key is never assigned in this class, so this block only runs if something else opens the
-		// keyboard.
+		// key is opened in Start, so this block runs once the player closes the keyboard.
 		if (key != null && key.done)
 		{
 			// Names are stored upper-cased.

@@ -169,8 +169,8 @@ public class LayerManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Children are removed before the parent. Each child's index is looked up afresh because every
-	/// removal shifts later indices down.
+	/// Children are removed before the parent. Each child's index, then the parent's, is looked up
+	/// afresh because every removal shifts later indices down.
 	/// </summary>
 	private static void RemoveLayerRecursively(int index) {
 		LayerManager instance = Instance;
@@ -179,10 +179,11 @@ public class LayerManager : MonoBehaviour {
 			throw new ArgumentOutOfRangeException("index", "Value " + index + " is outside valid range");
 		}
 		
-		foreach (PeldadorLayer child in theLayers[index].GetChildren()) {
+		PeldadorLayer parent = theLayers[index];
+		foreach (PeldadorLayer child in parent.GetChildren()) {
 			RemoveLayerRecursively(theLayers.IndexOf(child));
 		}
-		instance.InstanceRemoveLayer(index);
+		instance.InstanceRemoveLayer(theLayers.IndexOf(parent));
 	}
 	
 	/// <summary>

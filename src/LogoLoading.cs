@@ -24,7 +24,7 @@ public class LogoLoading : MonoBehaviour
         // a ticking look independent of frame rate.
         if (timePassed >= 0.1f)
         {
-            timePassed = 0.0f;
+            timePassed -= 0.1f;
             myTransform.Rotate(0, 0, DEFAULT_SPEED);
         }
     }

@@ -170,6 +170,7 @@ public class Missil : Veiculo
 				if(warningSignal != null)
 				{
 					Util.SendObjectToPool(warningSignal);
+					warningSignal = null;
 				}
 				smoke.active = false;
 		
@@ -193,6 +194,7 @@ public class Missil : Veiculo
 					if(warningSignal != null)
 					{
 						Util.SendObjectToPool(warningSignal);
+						warningSignal = null;
 					}
 
 					state = Enums.VeiculoStateType.Mudando;
@@ -307,6 +309,7 @@ public class Missil : Veiculo
 			if(warningSignal != null)
 			{
 				Util.SendObjectToPool(warningSignal);
+				warningSignal = null;
 			}
 
 			myTransform.position = new Vector3(myTransform.position.x, 

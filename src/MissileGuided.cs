@@ -321,12 +321,12 @@ public class MissileGuided : Veiculo
 		
 		// Acha os planos que compõem a caixa de colisão
 		// Esses planos serão usados para calcular a intersecção desta caixa com a de outro objeto
-		Plane planeDown = new Plane(Vector3.down, localPos + new Vector3(0, extents.y/2, 0));
-		Plane planeUp = new Plane(Vector3.up, localPos - new Vector3(0, extents.y/2, 0));
-		Plane planeLeft = new Plane(Vector3.left, localPos + new Vector3(extents.x/2, 0, 0));
-		Plane planeRight = new Plane(Vector3.right, localPos - new Vector3(extents.x/2, 0, 0));
-		Plane planeFront = new Plane(Vector3.back, localPos + new Vector3(0, 0, extents.z/2));
-		Plane planeBack = new Plane(Vector3.forward, localPos - new Vector3(0, 0, extents.z/2));
+		Plane planeDown = new Plane(Vector3.down, localPos + new Vector3(0, extents.y, 0));
+		Plane planeUp = new Plane(Vector3.up, localPos - new Vector3(0, extents.y, 0));
+		Plane planeLeft = new Plane(Vector3.left, localPos + new Vector3(extents.x, 0, 0));
+		Plane planeRight = new Plane(Vector3.right, localPos - new Vector3(extents.x, 0, 0));
+		Plane planeFront = new Plane(Vector3.back, localPos + new Vector3(0, 0, extents.z));
+		Plane planeBack = new Plane(Vector3.forward, localPos - new Vector3(0, 0, extents.z));
 		
 		return new[] { planeDown, planeUp, planeLeft, planeRight, planeFront, planeBack };
 	}

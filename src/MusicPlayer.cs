@@ -135,7 +135,12 @@ public class MusicPlayer : MonoBehaviour
 		// are dropped.
 		if(this.isFading == false && this.clipQueue.Count == 0)
 		{
-			if(newClip != this.currentEnumClip)
+			if(this.currentlyPlayingClip == null)
+			{
+				// Nothing to fade out: the new track starts as PlayMusic starts it.
+				PlayMusic(newClip, loopNewClip);
+			}
+			else if(newClip != this.currentEnumClip)
 			{
 				this.isFading = true;
 				StartCoroutine(InternalFadeOutFadeIn(outTimer, newClip, inTimer, loopNewClip));
@@ -169,7 +174,7 @@ public class MusicPlayer : MonoBehaviour
 		{
 			i += step * Time.deltaTime; // decido qual volume com base no delta de tempo
 			this.currentlyPlayingClip.volume = Mathf.Lerp(start, end, i);
-			yield return new WaitForSeconds(step * Time.deltaTime);
+			yield return null;
 		}
 		
 		this.currentlyPlayingClip.Stop();
@@ -196,7 +201,7 @@ public class MusicPlayer : MonoBehaviour
 		{
 			i += step * Time.deltaTime; // decido qual volume com base no delta de tempo
 			this.currentlyPlayingClip.volume = Mathf.Lerp(start, end, i);
-			yield return new WaitForSeconds(step * Time.deltaTime);
+			yield return null;
 		}
 
 		// Sets the exact target, since Lerp may stop short on the final step.
@@ -227,13 +232,14 @@ public class MusicPlayer : MonoBehaviour
 	#region ObjectsEvents
 
 	/// <summary>
-	/// Also cancels any pending queue and resets to no track; it does nothing when no source is
-	/// current.
+	/// Also cancels a running fade and any pending queue and resets to no track; it does nothing
+	/// when no source is current.
 	/// </summary>
 	public void StopSound()
 	{
 		if(this.currentlyPlayingClip)
 		{
+			StopAllCoroutines();
 			this.currentlyPlayingClip.Stop();
 			this.isFading = false;
 			clipQueue = new List<Enums.Musics>();

@@ -102,7 +102,7 @@ public class Rato : Veiculo
 			_Aargh.transform.position = new Vector3(myTransform.position.x, myTransform.position.y + .2f, myTransform.position.z + -.2f);
 			
 			// Vibration is limited to devices whose model string is exactly "iPhone".
-			if (SystemInfo.deviceModel.Equals("iPhone"))
+			if (SystemInfo.deviceModel.StartsWith("iPhone"))
 				Handheld.Vibrate();
 			
 			// Goes through the local SendToPool so the shield animation is stopped before the
@@ -146,7 +146,7 @@ public class Rato : Veiculo
 			_Aargh.GetComponent<AarghOnomatopoeia>().PlayAnim();
 			_Aargh.transform.position = new Vector3(myTransform.position.x, myTransform.position.y + .2f, myTransform.position.z + -.2f);
 			
-			if (SystemInfo.deviceModel.Equals("iPhone"))
+			if (SystemInfo.deviceModel.StartsWith("iPhone"))
 				Handheld.Vibrate();
 			
 			SendToPool(this.gameObject);

@@ -472,7 +472,7 @@ public class SceneProperties : MonoBehaviour {
                         comboAnimationScript.ChanceColor(Enums.ColorOnStreak.Red);
                         this.minimumStreak = Constantes.AMOUNT_COMBO_ON_FIRE[this.indexStreak];
                         this.ShowFeedbackText(this.indexStreak);
-                        this.indexStreak++;
+                        this.indexStreak = Mathf.Min(this.indexStreak + 1, Constantes.AMOUNT_COMBO_ON_FIRE.Length - 1);
                         OnFire = true;
                         StartCoroutine(StartOnFire());
                     }

@@ -20,7 +20,7 @@ public class ScoreLoading : MonoBehaviour {
 		private void Update() {
 				timePassed += Time.deltaTime;
 				if(timePassed >= 0.1f) {
-						timePassed = 0f;
+						timePassed -= 0.1f;
 						myTransform.Rotate(0,0,DEFAULT_SPEED);
 				}
 		}

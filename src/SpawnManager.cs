@@ -282,9 +282,10 @@ public class SpawnManager : MonoBehaviour
 								groupBroker = GetBroker(brokers, totalWeight);
 							} else {
 								// Obtem o total weight
+								float frenzyWeight = totalWeight;
 								if(ChanceGruposLevelVeryHard[level.Level] < totalWeight)
-									totalWeight -= ChanceGruposLevelVeryHard[level.Level];
-								groupBroker = GetBroker(brokers, totalWeight);
+									frenzyWeight -= ChanceGruposLevelVeryHard[level.Level];
+								groupBroker = GetBroker(brokers, frenzyWeight);
 							}
 
 						} while(groupBroker.Obj == null);

@@ -59,7 +59,7 @@ public class TrapCat : Veiculo
 				SG.SetTutorialAlreadySeen(true, Enums.TutorialAlreadySeen.TutoTrap);
 			}
 			
-			if (SystemInfo.deviceModel.Equals("iPhone"))
+			if (SystemInfo.deviceModel.StartsWith("iPhone"))
 				Handheld.Vibrate();
 			
 			MissionManager MI = MissionManager.Instance;

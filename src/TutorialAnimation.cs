@@ -23,6 +23,7 @@ public class TutorialAnimation : MonoBehaviour
 		
 		// AnimationName must match a clip on this object's Animation component.
 		_currState = animation[AnimationName];
+		_timeAtLastFrame = Time.realtimeSinceStartup;
 		PlayAnimation();
 	}
 	

@@ -28,8 +28,8 @@ public class ZigZag : Veiculo
 	private GameObject JetpackGold;
 	
 	/// <summary>
-	/// Starts true so no sideways movement happens until the first GetNextPosX coroutine, started
-	/// in InitializaVars, has picked a target.
+	/// True, also on each reuse, so no sideways movement happens until the GetNextPosX coroutine
+	/// started in InitializaVars has picked a target.
 	/// </summary>
 	private bool calculatingNextPos = true;
 	private float posXToGo;
@@ -78,6 +78,7 @@ public class ZigZag : Veiculo
 		this.alreadyAddToAimList = false;
 		
 		ChangeSprite();
+		this.calculatingNextPos = true;
         StartCoroutine(GetNextPosX());
 		
 		BoxCollider bc = myTransform.GetComponent<BoxCollider>();

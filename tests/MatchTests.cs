@@ -141,6 +141,12 @@ public class MatchTests : PlayTest
 		Tap(missile);
 		Assert.False(missile.active);
 		Assert.False(cat.active);
+
+		// One tapped once falls off the screen, and the warning sign it gave back now follows another.
+		Tap(Spawn("Missile", 0f, 0.5f));
+		Spawn("Missile", 0.8f, 0.1f);
+		Engine.Run(1.8f);
+		Assert.NotNull(GameObject.Find("WarningSignal(Clone)"));
 	}
 
 	[Fact]
@@ -360,6 +366,11 @@ public class MatchTests : PlayTest
 		spawn.PrepareBrokers();
 		Assert.Equal(10, spawn.brokers.Count);
 		Assert.Equal(10f, spawn.brokers.Single(b => b.Obj.name == "GroupMix").Weight);
+		// The zombie frenzy leaves the very hard groups out of its picks, and them in after it.
+		Match.IsPowerCatFrenzyActive = true;
+		spawn.SpawnNewGroup();
+		spawn.SpawnNewGroup();
+		Assert.Equal(spawn.brokers.Sum(b => b.Weight), spawn.totalWeight);
 		// Every kind of actor is in some group by the last normal wave.
 		var kinds = spawn.brokers.SelectMany(b => ((Group)b.Obj).names).Distinct();
 		Assert.Subset(new System.Collections.Generic.HashSet<string>(kinds), new System.Collections.Generic.HashSet<string> { "Cat", "CatDisguised", "Mouse", "Missile", "MissileGuided", "TrapCat", "ZigZag", "Cloud" });
@@ -387,6 +398,14 @@ public class MatchTests : PlayTest
 		// A miss drops the streak back to the threshold reached, not to zero.
 		Tap(Spawn("TrapCat", 0f, 0f));
 		Assert.Equal(25, Match.amountOfStreak);
+		// Each later threshold sets it on fire again, and so does a streak past the last one.
+		foreach (int threshold in Constantes.AMOUNT_COMBO_ON_FIRE.Skip(1).Concat(new[] { 25001 }))
+		{
+			Match.OnFire = false; // as its 15 s end
+			Match.amountOfStreak = threshold - 1;
+			Tap(Spawn("Cat", 0f, 0f));
+			Assert.True(Match.OnFire);
+		}
 	}
 
 	[Fact]

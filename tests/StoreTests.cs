@@ -20,6 +20,15 @@ public class StoreTests : PlayTest
 		var titles = Object.FindObjectsOfType<StoreItemMonobehaviour>().Select(r => Shown(r, "TextTitle")).ToArray();
 		Assert.Equal(ItemList.Instance.storeItems.Select(i => i.TextTitle), titles);
 		Assert.Contains("TextTitle: SWORD", Screen);
+		// A finger that stops before its release leaves the list where it stopped.
+		var list = Object.FindObjectsOfType<ContainerItems>().Single().transform;
+		Engine.QueueTouch(new Vector2(160, 240), TouchPhase.Began);
+		for (int k = 1; k <= 20; k++) { Engine.Step(); Engine.QueueTouch(new Vector2(160, 240 + 5 * System.Math.Min(k, 10) + k % 2), TouchPhase.Moved); }
+		Engine.Step();
+		float stopped = list.localPosition.y;
+		Engine.QueueTouch(new Vector2(160, 290), TouchPhase.Ended);
+		Do("wait 2");
+		Assert.Equal(stopped, list.localPosition.y, 2);
 
 		Do("swipe StoreItem 8 StoreItem 1");
 		Do("wait 2");

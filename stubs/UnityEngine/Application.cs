@@ -45,6 +45,7 @@ namespace UnityEngine
 	public class TouchScreenKeyboard
 	{
 		internal TouchScreenKeyboard() { }
+		public static TouchScreenKeyboard Open(string text) { return new TouchScreenKeyboard(); }
 		public bool done { get; }
 		public string text { get; } = "";
 	}

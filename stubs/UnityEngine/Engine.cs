@@ -449,7 +449,7 @@ namespace UnityEngine
 			return co;
 		}
 
-		static void StopCoroutines(MonoBehaviour b)
+		internal static void StopCoroutines(MonoBehaviour b)
 		{
 			foreach (var c in coroutines) if (c.owner == (object)b) c.done = true;
 			coroutines.RemoveAll(c => c.done);
