@@ -29,6 +29,7 @@ namespace peldador.Ads
 		{
             if (!sIsInitialized)
             {
+                InterstitialManager.sIsInitialized = true;
                 InterstitialManager.sNumberOfFailsToRetry = numberOfFailsToRetry;
                 InterstitialManager.sInterstitialNetwork = interstitialNetwork;
                 // Handlers are attached before the network's Initialize, so events raised during
@@ -42,6 +43,7 @@ namespace peldador.Ads
         private static void sInterstitialNetwork_OnFailToGetInterstitialAd()
         {
             // Once the count reaches the threshold, it is reset and the network is set up again.
+            InterstitialManager.sActualNumberOfFailures++;
             if (InterstitialManager.sActualNumberOfFailures >= InterstitialManager.sNumberOfFailsToRetry)
             {
                 InterstitialManager.sActualNumberOfFailures = 0;

@@ -66,6 +66,7 @@ namespace peldador.Utils
             // An animation that is already active keeps running and is not restarted.
             if (!mActiveAnimationsList.Contains(anim))
             {
+                mPausedAnimationsList.Remove(anim);
                 anim.ActivateAnimation(objs);
                 mActiveAnimationsList.Add(anim);
             }
@@ -79,7 +80,7 @@ namespace peldador.Utils
                 // means finished.
                 if (mActiveAnimationsList[i].Update(Time.deltaTime))
                 {
-                    mActiveAnimationsList.RemoveAt(i);
+                    mActiveAnimationsList.RemoveAt(i--);
                 }
             }
         }
