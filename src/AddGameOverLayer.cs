@@ -142,18 +142,18 @@ public class AddGameOverLayer : MonoBehaviour
 	{
 		switch (item)
 		{
-			case Enums.StoreItems.BetterLuck:      return missionsLevel == 1 || missionsLevel == 14;
-			case Enums.StoreItems.Atomic:          return missionsLevel == 2 || missionsLevel == 16;
-			case Enums.StoreItems.DoubleCoins:     return missionsLevel == 3 || missionsLevel == 13;
-			case Enums.StoreItems.SecondChance:    return missionsLevel == 4 || missionsLevel == 15;
-			case Enums.StoreItems.ExtraHeart:      return missionsLevel == 5;
-			case Enums.StoreItems.SurvivalMode:    return missionsLevel == 6;
-			case Enums.StoreItems.CoinValue:       return missionsLevel == 7;
-			case Enums.StoreItems.PowerCatFrenzy:  return missionsLevel == 8;
-			case Enums.StoreItems.PowerSuperMouse: return missionsLevel == 9;
-			case Enums.StoreItems.PowerGoldenCat:  return missionsLevel == 10;
-			case Enums.StoreItems.Sword:           return missionsLevel == 11;
-			case Enums.StoreItems.Cannon:          return missionsLevel == 12;
+			case Enums.StoreItems.BetterLuck:      return missionsLevel == Constantes.LevelPromotion.LUCKY_CHARM_1 || missionsLevel == Constantes.LevelPromotion.LUCKY_CHARM_2;
+			case Enums.StoreItems.Atomic:          return missionsLevel == Constantes.LevelPromotion.DYNAMITES_1 || missionsLevel == Constantes.LevelPromotion.DYNAMITES_2;
+			case Enums.StoreItems.DoubleCoins:     return missionsLevel == Constantes.LevelPromotion.DOUBLE_COINS_1 || missionsLevel == Constantes.LevelPromotion.DOUBLE_COINS_2;
+			case Enums.StoreItems.SecondChance:    return missionsLevel == Constantes.LevelPromotion.SECOND_CHANCE_1 || missionsLevel == Constantes.LevelPromotion.SECOND_CHANCE_2;
+			case Enums.StoreItems.ExtraHeart:      return missionsLevel == Constantes.LevelPromotion.EXTRA_HEART;
+			case Enums.StoreItems.SurvivalMode:    return missionsLevel == Constantes.LevelPromotion.SURVIVAL_MODE;
+			case Enums.StoreItems.CoinValue:       return missionsLevel == Constantes.LevelPromotion.COIN_VALUE;
+			case Enums.StoreItems.PowerCatFrenzy:  return missionsLevel == Constantes.LevelPromotion.ZOMBIE_FRENZY;
+			case Enums.StoreItems.PowerSuperMouse: return missionsLevel == Constantes.LevelPromotion.POWER_HUMAN;
+			case Enums.StoreItems.PowerGoldenCat:  return missionsLevel == Constantes.LevelPromotion.GOLDEN_ZOMBIE;
+			case Enums.StoreItems.Sword:           return missionsLevel == Constantes.LevelPromotion.SWORD;
+			case Enums.StoreItems.Cannon:          return missionsLevel == Constantes.LevelPromotion.CANNON;
 			default:                               return false;
 		}
 	}

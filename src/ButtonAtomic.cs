@@ -46,7 +46,7 @@ public class ButtonAtomic : AbstractButton
                 StorageManager.Instance.SetAmountAtomic(StorageManager.Instance.GetAmountAtomic() - 1);
                 // x of 5 moves the button background aside, marking it as used.
                 BackgroundButton.transform.position = new Vector3(5, BackgroundButton.transform.position.y, BackgroundButton.transform.position.z);
-                spriteBackgroundAtomic.color = new Color(spriteBackgroundAtomic.color.r, spriteBackgroundAtomic.color.g, spriteBackgroundAtomic.color.b, 0.5f);
+                spriteBackgroundAtomic.color = new Color(spriteBackgroundAtomic.color.r, spriteBackgroundAtomic.color.g, spriteBackgroundAtomic.color.b, Constantes.ALPHA_ATOMIC_DESACTIVE);
 
                 DesactivateSlices();
                 UpdateText();
@@ -123,7 +123,7 @@ public class ButtonAtomic : AbstractButton
             {
                 slices[i].transform.localPosition = new Vector3(slices[i].transform.localPosition.x, slices[i].transform.localPosition.y, 0);
             }
-            spriteBackgroundAtomic.color = new Color(spriteBackgroundAtomic.color.r, spriteBackgroundAtomic.color.g, spriteBackgroundAtomic.color.b, 1);
+            spriteBackgroundAtomic.color = new Color(spriteBackgroundAtomic.color.r, spriteBackgroundAtomic.color.g, spriteBackgroundAtomic.color.b, Constantes.ALPHA_ATOMIC_ACTIVE);
             canActive = true;
         }
         else
@@ -134,7 +134,7 @@ public class ButtonAtomic : AbstractButton
             {
                 slices[i].transform.localPosition = new Vector3(slices[i].transform.localPosition.x, slices[i].transform.localPosition.y, posDesactive);
             }
-            spriteBackgroundAtomic.color = new Color(spriteBackgroundAtomic.color.r, spriteBackgroundAtomic.color.g, spriteBackgroundAtomic.color.b, 0.5f);
+            spriteBackgroundAtomic.color = new Color(spriteBackgroundAtomic.color.r, spriteBackgroundAtomic.color.g, spriteBackgroundAtomic.color.b, Constantes.ALPHA_ATOMIC_DESACTIVE);
             canActive = false;
         }
         UpdateText();
@@ -164,7 +164,7 @@ public class ButtonAtomic : AbstractButton
     public void ActiveButton()
     {
         BackgroundButton.transform.position = new Vector3((float)0.8181, BackgroundButton.transform.position.y, BackgroundButton.transform.position.z);
-        spriteBackgroundAtomic.color = new Color(spriteBackgroundAtomic.color.r, spriteBackgroundAtomic.color.g, spriteBackgroundAtomic.color.b, 1);
+        spriteBackgroundAtomic.color = new Color(spriteBackgroundAtomic.color.r, spriteBackgroundAtomic.color.g, spriteBackgroundAtomic.color.b, Constantes.ALPHA_ATOMIC_ACTIVE);
         canActive = true;
     }
 }

@@ -51,7 +51,7 @@ public class ButtonCannon : AbstractButton
                 StorageManager.Instance.SetAmountCannon(StorageManager.Instance.GetAmountCannon() - 1);
                 // x of 5 slides the background away, marking it as used.
                 BackgroundButton.transform.position = new Vector3(5, BackgroundButton.transform.position.y, BackgroundButton.transform.position.z);
-                spriteBackgroundCannon.color = new Color(spriteBackgroundCannon.color.r, spriteBackgroundCannon.color.g, spriteBackgroundCannon.color.b, 0.5f);
+                spriteBackgroundCannon.color = new Color(spriteBackgroundCannon.color.r, spriteBackgroundCannon.color.g, spriteBackgroundCannon.color.b, Constantes.ALPHA_CANNON_DESACTIVE);
 
                 DesactivateSlices();
                 UpdateText();
@@ -125,7 +125,7 @@ public class ButtonCannon : AbstractButton
             {
                 slices[i].transform.localPosition = new Vector3(slices[i].transform.localPosition.x, slices[i].transform.localPosition.y, 0);
             }
-            spriteBackgroundCannon.color = new Color(spriteBackgroundCannon.color.r, spriteBackgroundCannon.color.g, spriteBackgroundCannon.color.b, 1);
+            spriteBackgroundCannon.color = new Color(spriteBackgroundCannon.color.r, spriteBackgroundCannon.color.g, spriteBackgroundCannon.color.b, Constantes.ALPHA_CANNON_ACTIVE);
             canActive = true;
         }
         else
@@ -136,7 +136,7 @@ public class ButtonCannon : AbstractButton
             {
                 slices[i].transform.localPosition = new Vector3(slices[i].transform.localPosition.x, slices[i].transform.localPosition.y, posDesactive);
             }
-            spriteBackgroundCannon.color = new Color(spriteBackgroundCannon.color.r, spriteBackgroundCannon.color.g, spriteBackgroundCannon.color.b, 0.5f);
+            spriteBackgroundCannon.color = new Color(spriteBackgroundCannon.color.r, spriteBackgroundCannon.color.g, spriteBackgroundCannon.color.b, Constantes.ALPHA_CANNON_DESACTIVE);
             canActive = false;
         }
         UpdateText();
@@ -166,7 +166,7 @@ public class ButtonCannon : AbstractButton
     public void ActiveButton()
     {
         BackgroundButton.transform.position = new Vector3((float)-0.8227, BackgroundButton.transform.position.y, BackgroundButton.transform.position.z);
-        spriteBackgroundCannon.color = new Color(spriteBackgroundCannon.color.r, spriteBackgroundCannon.color.g, spriteBackgroundCannon.color.b, 1);
+        spriteBackgroundCannon.color = new Color(spriteBackgroundCannon.color.r, spriteBackgroundCannon.color.g, spriteBackgroundCannon.color.b, Constantes.ALPHA_CANNON_ACTIVE);
         canActive = true;
     }
 
