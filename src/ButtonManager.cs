@@ -349,7 +349,7 @@ public partial class ButtonManager : MonoBehaviour
                 break;
 
             case ButtonType.Mission_Skip2:
-                Mission_skip2();
+                Mission_Skip2();
                 break;
 
             case ButtonType.Mission_Skip3:
@@ -476,7 +476,7 @@ public partial class ButtonManager : MonoBehaviour
     private void Mission_Skip1()
     {
         SoundPlayer.Instance.PlaySound(SoundEffects.Click);
-        var mAnager = MissionManager.Instance;
+        var missionManager = MissionManager.Instance;
         var storage = StorageManager.Instance;
         // Missions come in groups of three per missions level, so level L owns indices L*3, L*3+1
         // and L*3+2. For example, level 4 gives 12, 13 and 14. This button always targets the
@@ -486,7 +486,7 @@ public partial class ButtonManager : MonoBehaviour
         // Both the in-memory progress and the stored progress must still be below the mission
         // total. The stored value is a string, and int.Parse throws on anything that is not an
         // integer, so an empty or corrupt saved state aborts the skip before any coins are taken.
-        if (mAnager.missionsStatus[missionFirst] < MissionManager.MISSIONS[missionFirst].Total
+        if (missionManager.missionsStatus[missionFirst] < MissionManager.MISSIONS[missionFirst].Total
             && int.Parse(storage.GetMissionsState(missionFirst)) < MissionManager.MISSIONS[missionFirst].Total)
         {
             // DecCoins is expected to return false without charging when the balance is short.
@@ -495,8 +495,8 @@ public partial class ButtonManager : MonoBehaviour
             if (CurrencyManager.Instance.DecCoins(MissionManager.MISSIONS[missionFirst].Price))
             {
                 VelderixFlurryManager.Instance.FlurryEvent(Enums.FlurryStrings.BuySkipMission1);
-                mAnager.missionsStatus[missionFirst] = MissionManager.MISSIONS[missionFirst].Total;
-                mAnager.CompleteMission(missionFirst);
+                missionManager.missionsStatus[missionFirst] = MissionManager.MISSIONS[missionFirst].Total;
+                missionManager.CompleteMission(missionFirst);
                 UpdateCoinsInGUI();
                 UpdateItem();
             }
@@ -513,23 +513,23 @@ public partial class ButtonManager : MonoBehaviour
         }
     }
 
-    private void Mission_skip2()
+    private void Mission_Skip2()
     {
         SoundPlayer.Instance.PlaySound(SoundEffects.Click);
-        var mAnager = MissionManager.Instance;
+        var missionManager = MissionManager.Instance;
         var storage = StorageManager.Instance;
         // Second mission of the current level's group of three, index L*3+1.
         var missionSecond = storage.GetMissionsLevel() * 3 + 1;
 
-        if (mAnager.missionsStatus[missionSecond] < MissionManager.MISSIONS[missionSecond].Total
+        if (missionManager.missionsStatus[missionSecond] < MissionManager.MISSIONS[missionSecond].Total
             && int.Parse(storage.GetMissionsState(missionSecond)) < MissionManager.MISSIONS[missionSecond].Total)
         {
             if (CurrencyManager.Instance.DecCoins(MissionManager.MISSIONS[missionSecond].Price))
             {
                 VelderixFlurryManager.Instance.FlurryEvent(Enums.FlurryStrings.BuySkipMission2);
 
-                mAnager.missionsStatus[missionSecond] = MissionManager.MISSIONS[missionSecond].Total;
-                mAnager.CompleteMission(missionSecond);
+                missionManager.missionsStatus[missionSecond] = MissionManager.MISSIONS[missionSecond].Total;
+                missionManager.CompleteMission(missionSecond);
                 UpdateCoinsInGUI();
                 UpdateItem();
             }
@@ -549,19 +549,19 @@ public partial class ButtonManager : MonoBehaviour
     private void Mission_Skip3()
     {
         SoundPlayer.Instance.PlaySound(SoundEffects.Click);
-        var mAnager = MissionManager.Instance;
+        var missionManager = MissionManager.Instance;
         var storage = StorageManager.Instance;
         // Third mission of the current level's group of three, index L*3+2.
         var missionThird = storage.GetMissionsLevel() * 3 + 2;
 
-        if (mAnager.missionsStatus[missionThird] < MissionManager.MISSIONS[missionThird].Total
+        if (missionManager.missionsStatus[missionThird] < MissionManager.MISSIONS[missionThird].Total
             && int.Parse(storage.GetMissionsState(missionThird)) < MissionManager.MISSIONS[missionThird].Total)
         {
             if (CurrencyManager.Instance.DecCoins(MissionManager.MISSIONS[missionThird].Price))
             {
                 VelderixFlurryManager.Instance.FlurryEvent(Enums.FlurryStrings.BuySkipMission3);
-                mAnager.missionsStatus[missionThird] = MissionManager.MISSIONS[missionThird].Total;
-                mAnager.CompleteMission(missionThird);
+                missionManager.missionsStatus[missionThird] = MissionManager.MISSIONS[missionThird].Total;
+                missionManager.CompleteMission(missionThird);
                 UpdateCoinsInGUI();
                 UpdateItem();
             }
@@ -588,7 +588,7 @@ public partial class ButtonManager : MonoBehaviour
 
     private void Store_ItemSword()
     {
-        Action showTrackUpgSword = delegate() { MissionManager.Instance.UpdateMission(Missions.Buy1Weapon); };
+        Action updateWeaponMission = delegate() { MissionManager.Instance.UpdateMission(Missions.Buy1Weapon); };
 
         // The sword has three upgrade steps, and the stored state (0, 1 or 2) indexes TextPrice
         // directly. TextPrice therefore needs at least three entries, or the lookup throws.
@@ -609,7 +609,7 @@ public partial class ButtonManager : MonoBehaviour
             if (CurrencyManager.Instance.DecCoins(priceUpgrade))
             {
                 VelderixFlurryManager.Instance.FlurryEvent(Enums.FlurryStrings.BuySword);
-                showTrackUpgSword();
+                updateWeaponMission();
                 StorageManager.Instance.SetWeaponSwordState(StorageManager.Instance.GetWeaponSwordState() + 1);
                 UpdateCoinsInGUI();
                 UpdateItem();
@@ -624,7 +624,7 @@ public partial class ButtonManager : MonoBehaviour
         {
             // The mission update also fires when the sword is already at max, so the Buy1Weapon
             // mission can still progress without a purchase.
-            showTrackUpgSword();
+            updateWeaponMission();
             MainManager.Instance.AddModalPopupWithCancel(CancelPurchase,
                                                          Strings.DescriptionStoreItens.DESCRIPTION_MAX_UPGRADE);
         }
@@ -1024,15 +1024,15 @@ public partial class ButtonManager : MonoBehaviour
         // The survival mode unlock is one-time. Missions level 6 halves its price.
         if (StorageManager.Instance.GetSurvivalState() < 1)
         {
-            var np = ItemList.Instance.storeItems.Find(item => item.Item == StoreItems.SurvivalMode);
-            var pricenpSurvivalMode = np.TextPrice[0];
+            var survivalMode = ItemList.Instance.storeItems.Find(item => item.Item == StoreItems.SurvivalMode);
+            var priceSurvivalMode = survivalMode.TextPrice[0];
 
             if (StorageManager.Instance.GetMissionsLevel() == 6)
             {
-                pricenpSurvivalMode = pricenpSurvivalMode / 2;
+                priceSurvivalMode = priceSurvivalMode / 2;
             }
 
-            if (CurrencyManager.Instance.DecCoins(pricenpSurvivalMode))
+            if (CurrencyManager.Instance.DecCoins(priceSurvivalMode))
 
             {
                 VelderixFlurryManager.Instance.FlurryEvent(Enums.FlurryStrings.BuySurvivalMode);

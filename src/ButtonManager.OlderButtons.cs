@@ -53,16 +53,16 @@ public partial class ButtonManager
     /// </summary>
     private void Challenge_Skip()
     {
-        var mAnager = MissionManager.Instance;
+        var missionManager = MissionManager.Instance;
         var missionFirst = StorageManager.Instance.GetMissionsLevel() * 3;
 
-        if (mAnager.missionsStatus[missionFirst] < MissionManager.MISSIONS[missionFirst].Total)
+        if (missionManager.missionsStatus[missionFirst] < MissionManager.MISSIONS[missionFirst].Total)
         {
             Mission_Skip1();
         }
-        else if (mAnager.missionsStatus[missionFirst + 1] < MissionManager.MISSIONS[missionFirst + 1].Total)
+        else if (missionManager.missionsStatus[missionFirst + 1] < MissionManager.MISSIONS[missionFirst + 1].Total)
         {
-            Mission_skip2();
+            Mission_Skip2();
         }
         else
         {
