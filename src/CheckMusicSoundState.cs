@@ -12,41 +12,41 @@ public class CheckMusicSoundState : MonoBehaviour
 	void Start ()
 	{
 		tk2dSlicedSprite backgroundSprite = this.GetComponent<tk2dSlicedSprite>();
-		tk2dSprite x;
+		tk2dSprite icon;
 		if (type == Enums.MusicSound.Music)
 		{
 			GameObject objX = GameObject.Find(Strings.ObjectNames.X_MUSIC);
-			x = GameObject.Find(Strings.ObjectNames.ICON_MUSIC).GetComponent<tk2dSprite>();
+			icon = GameObject.Find(Strings.ObjectNames.ICON_MUSIC).GetComponent<tk2dSprite>();
 			
 			if (StorageManager.Instance.GetMusicState() == 1)
 			{
 				objX.transform.localPosition = new Vector3(objX.transform.localPosition.x, objX.transform.localPosition.y, -100);
 				backgroundSprite.color = new Color(backgroundSprite.color.r, backgroundSprite.color.g, backgroundSprite.color.b, 1);
-				x.color = new Color(x.color.r, x.color.g, x.color.b, 1);
+				icon.color = new Color(icon.color.r, icon.color.g, icon.color.b, 1);
 			}
 			else
 			{
 				objX.transform.localPosition = new Vector3(objX.transform.localPosition.x, objX.transform.localPosition.y, -1);
 				backgroundSprite.color = new Color(backgroundSprite.color.r, backgroundSprite.color.g, backgroundSprite.color.b, 0.3f);
-				x.color = new Color(x.color.r, x.color.g, x.color.b, 0.3f);
+				icon.color = new Color(icon.color.r, icon.color.g, icon.color.b, 0.3f);
 			}
 		}
 		else
 		{
 			GameObject objX = GameObject.Find(Strings.ObjectNames.X_SOUND);
-			x = GameObject.Find(Strings.ObjectNames.ICON_SOUND).GetComponent<tk2dSprite>();
+			icon = GameObject.Find(Strings.ObjectNames.ICON_SOUND).GetComponent<tk2dSprite>();
 			
 			if (StorageManager.Instance.GetSoundEffectState() == 1)
 			{
 				objX.transform.localPosition = new Vector3(objX.transform.localPosition.x, objX.transform.localPosition.y, -100);
 				backgroundSprite.color = new Color(backgroundSprite.color.r, backgroundSprite.color.g, backgroundSprite.color.b, 1);
-				x.color = new Color(x.color.r, x.color.g, x.color.b, 1);
+				icon.color = new Color(icon.color.r, icon.color.g, icon.color.b, 1);
 			}
 			else
 			{
 				objX.transform.localPosition = new Vector3(objX.transform.localPosition.x, objX.transform.localPosition.y, -1);
 				backgroundSprite.color = new Color(backgroundSprite.color.r, backgroundSprite.color.g, backgroundSprite.color.b, 0.3f);
-				x.color = new Color(x.color.r, x.color.g, x.color.b, 0.3f);
+				icon.color = new Color(icon.color.r, icon.color.g, icon.color.b, 0.3f);
 			}
 		}
 	}

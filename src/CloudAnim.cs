@@ -19,7 +19,7 @@ public class CloudAnim : Veiculo {
 		base.Start();
 
 		// Set after base.Start so the base setup cannot overwrite the cloud speed.
-		this.Speed = 0.25f;
+		this.Speed = Constantes.SPEED_CLOUD;
 		this.anim.animationCompleteDelegate = new tk2dAnimatedSprite.AnimationCompleteDelegate(this.CompleteAnim);
 	}
 
@@ -39,7 +39,7 @@ public class CloudAnim : Veiculo {
 	        this.myTransform.transform.Translate(Vector3.up * dist);
 
 	        //verifica se o objeto cruzou a linha de spawnar objetos, isso é importante para quando o jogador clicar em um objeto, a gente poder reduzir a partida.
-	        if (this.myTransform.position.y > -.65f && this.alreadyCrossLine == false)
+	        if (this.myTransform.position.y > Constantes.POS_Y_LIBERA_SLOT && this.alreadyCrossLine == false)
 	        {
 	        	this.alreadyCrossLine = true;
 	        	this.myTransform.parent.GetComponent<Grupo>().veiculo_PassouDaLinha();

@@ -30,7 +30,7 @@ public class Coin : Item {
 		}
 
 		// Below 30000 points every coin stays Normal whatever the unlocked coin state.
-		if (SceneProperties.Instance.amountOfPoints >= 30000) {
+		if (SceneProperties.Instance.amountOfPoints >= Constantes.POINTS_APPEAR_ORANGE_COIN) {
 			switch (StorageManager.Instance.GetCoinTypeState()) {
 			case Enums.CoinTypeState.Coin: {
 				this.coinType = Enums.CoinType.Normal;
@@ -48,7 +48,7 @@ public class Coin : Item {
 				// The colour tier depends on points: orange below 60000, red from 60000, purple
 				// from 125000 where offered.
 				if (Random.Range(0, 100) <= 10) {
-					if (SceneProperties.Instance.amountOfPoints >= 60000) {
+					if (SceneProperties.Instance.amountOfPoints >= Constantes.POINTS_APPEAR_RED_COIN) {
 						this.coinType = Enums.CoinType.RedCoinTriplicate;
 						this.GetComponent<tk2dSprite> ().spriteId = this.GetComponent<tk2dSprite> ().GetSpriteIdByName ("CoinRed");
 					} else {
@@ -60,10 +60,10 @@ public class Coin : Item {
 			}
 			case Enums.CoinTypeState.Moeda_10por_Vermelha_10por_Roxa_5por: {
 				if (Random.Range(0, 100) <= 10) {
-					if (SceneProperties.Instance.amountOfPoints >= 125000) {
+					if (SceneProperties.Instance.amountOfPoints >= Constantes.POINTS_APPEAR_PURPLE_COIN) {
 						this.coinType = Enums.CoinType.PurpleCoinQuadruplicate;
 						this.GetComponent<tk2dSprite> ().spriteId = this.GetComponent<tk2dSprite> ().GetSpriteIdByName ("CoinPurple");
-					} else if (SceneProperties.Instance.amountOfPoints >= 60000) {
+					} else if (SceneProperties.Instance.amountOfPoints >= Constantes.POINTS_APPEAR_RED_COIN) {
 						this.coinType = Enums.CoinType.RedCoinTriplicate;
 						this.GetComponent<tk2dSprite> ().spriteId = this.GetComponent<tk2dSprite> ().GetSpriteIdByName ("CoinRed");
 					} else {
@@ -76,10 +76,10 @@ public class Coin : Item {
 			case Enums.CoinTypeState.Moeda_10por_Vermelha_20por_Roxa_5por: {
 				// With "<= 20" a bonus coin appears for 21 of 100 values.
 				if (Random.Range(0, 100) <= 20) {
-					if (SceneProperties.Instance.amountOfPoints >= 125000) {
+					if (SceneProperties.Instance.amountOfPoints >= Constantes.POINTS_APPEAR_PURPLE_COIN) {
 						this.coinType = Enums.CoinType.PurpleCoinQuadruplicate;
 						this.GetComponent<tk2dSprite> ().spriteId = this.GetComponent<tk2dSprite> ().GetSpriteIdByName ("CoinPurple");
-					} else if (SceneProperties.Instance.amountOfPoints >= 60000) {
+					} else if (SceneProperties.Instance.amountOfPoints >= Constantes.POINTS_APPEAR_RED_COIN) {
 						this.coinType = Enums.CoinType.RedCoinTriplicate;
 						this.GetComponent<tk2dSprite> ().spriteId = this.GetComponent<tk2dSprite> ().GetSpriteIdByName ("CoinRed");
 					} else {
@@ -91,10 +91,10 @@ public class Coin : Item {
 			}
 			case Enums.CoinTypeState.Moeda_10por_Vermelha_30por_Roxa_5por: {
 				if (Random.Range(0, 100) <= 30) {
-					if (SceneProperties.Instance.amountOfPoints >= 125000) {
+					if (SceneProperties.Instance.amountOfPoints >= Constantes.POINTS_APPEAR_PURPLE_COIN) {
 						this.coinType = Enums.CoinType.PurpleCoinQuadruplicate;
 						this.GetComponent<tk2dSprite> ().spriteId = this.GetComponent<tk2dSprite> ().GetSpriteIdByName ("CoinPurple");
-					} else if (SceneProperties.Instance.amountOfPoints >= 60000) {
+					} else if (SceneProperties.Instance.amountOfPoints >= Constantes.POINTS_APPEAR_RED_COIN) {
 						this.coinType = Enums.CoinType.RedCoinTriplicate;
 						this.GetComponent<tk2dSprite> ().spriteId = this.GetComponent<tk2dSprite> ().GetSpriteIdByName ("CoinRed");
 					} else {

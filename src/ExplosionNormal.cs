@@ -54,16 +54,16 @@ public class ExplosionNormal : MonoBehaviour {
 		// With one life left, values 0 to 4 give a life in non-hardcore play without spent
 		// survival mode; on fire always drops a coin.
 		if (SceneProperties.Instance.amountOfLives == 1) {
-			if (randNum <= 4f && !(Util.gameType == Enums.GameType.Hardcore) && SceneProperties.Instance.spentSurvivalMode == false) {
+			if (randNum <= Constantes.CHANCE_WITH_1_HEART && !(Util.gameType == Enums.GameType.Hardcore) && SceneProperties.Instance.spentSurvivalMode == false) {
 				Instantiate(Resources.Load(Strings.ObjectNames.LIFE, typeof(GameObject)), new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z + -0.6f), Quaternion.identity);
-			} else if ((randNum <= 4f + SceneProperties.Instance.game.CoinDropPercentage()) || SceneProperties.Instance.OnFire == true) {
+			} else if ((randNum <= Constantes.CHANCE_WITH_1_HEART + SceneProperties.Instance.game.CoinDropPercentage()) || SceneProperties.Instance.OnFire == true) {
 				Instantiate(Resources.Load(Strings.ObjectNames.COIN_INSTANTIATOR, typeof(GameObject)), new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z + -0.6f), Quaternion.identity);
 			}
 		} else if (SceneProperties.Instance.amountOfLives == 2) {
 			// With two lives the life band shrinks to 0 to 2.
-			if (randNum <= 2f && !(Util.gameType == Enums.GameType.Hardcore) && SceneProperties.Instance.spentSurvivalMode == false) { 
+			if (randNum <= Constantes.CHANCE_WITH_2_HEART && !(Util.gameType == Enums.GameType.Hardcore) && SceneProperties.Instance.spentSurvivalMode == false) { 
 				Instantiate(Resources.Load(Strings.ObjectNames.LIFE, typeof(GameObject)), new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z + -0.6f), Quaternion.identity);
-			} else if ((randNum <= 2f + SceneProperties.Instance.game.CoinDropPercentage()) || SceneProperties.Instance.OnFire == true) {
+			} else if ((randNum <= Constantes.CHANCE_WITH_2_HEART + SceneProperties.Instance.game.CoinDropPercentage()) || SceneProperties.Instance.OnFire == true) {
 				Instantiate(Resources.Load(Strings.ObjectNames.COIN_INSTANTIATOR, typeof(GameObject)), new Vector3(this.myTransform.position.x, this.myTransform.position.y, this.myTransform.position.z + -0.6f), Quaternion.identity);
 			}
 		} else {

@@ -39,7 +39,7 @@ public class Gato : Veiculo
 		// ones that take effect.
 		base.Start();
 
-		Speed = 0.5f;
+		Speed = Constantes.SPEED_CAT;
 		PosYWarningMessage = 0f;
 		
 		BoxCollider collider = myTransform.GetComponent<BoxCollider>();
@@ -76,7 +76,7 @@ public class Gato : Veiculo
 			{
 				// Local height above 1.5 adds the cat to the aim list once; the flag stops
 				// duplicate entries on later frames.
-				if(myTransform.localPosition.y > 1.5f)
+				if(myTransform.localPosition.y > Constantes.POS_Y_TO_AIM)
 				{
 					alreadyAddToAimList = true;
 					SpawnManager.Instance.VehiclesToAim.Add(gameObject);
@@ -85,7 +85,7 @@ public class Gato : Veiculo
 		
 			// Reports the line crossing to the parent group once, so the group's count is
 			// decremented only one time per cat.
-			if(myTransform.position.y > -0.65f && !alreadyCrossLine)
+			if(myTransform.position.y > Constantes.POS_Y_LIBERA_SLOT && !alreadyCrossLine)
 			{
 				alreadyCrossLine = true;
 			
@@ -110,7 +110,7 @@ public class Gato : Veiculo
 			}
 			
 			// Above world height 2.3 the cat has reached the top and costs a life.
-			if(myTransform.position.y > 2.3f)
+			if(myTransform.position.y > Constantes.POS_Y_LIMIT_UP)
 			{
 				DestroyWhenReachTop();
 			}
@@ -165,7 +165,7 @@ public class Gato : Veiculo
 			}
 			
 			// Only cats already past the crossing height cost a life and break the streak.
-			if(myTransform.position.y > -0.65f)//triggerLinha
+			if(myTransform.position.y > Constantes.POS_Y_LIBERA_SLOT)//triggerLinha
 			{					
 				Scene.ChangeLife(-1);
 				
