@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class KeyboardManager : MonoBehaviour
 {
-	private TouchScreenKeyboard key;
+	private TouchScreenKeyboard keyboard;
 	private string namePlayer;
 	
 	// Use this for initialization
 	void Start()
 	{	
 		Debug.Log("Android");
-		key = TouchScreenKeyboard.Open("");
+		keyboard = TouchScreenKeyboard.Open("");
 		// Removes the top layer as soon as this starts.
 		MainManager.Instance.RemoveTopLayer();
 	}
@@ -17,12 +17,12 @@ public class KeyboardManager : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		// key is opened in Start, so this block runs once the player closes the keyboard.
-		if (key != null && key.done)
+		// keyboard is opened in Start, so this block runs once the player closes the keyboard.
+		if (keyboard != null && keyboard.done)
 		{
 			// Names are stored upper-cased.
-			namePlayer = key.text.ToUpper();
-			key = null;
+			namePlayer = keyboard.text.ToUpper();
+			keyboard = null;
 			
 			// Finds the first slot the score strictly beats; a tie does not displace an existing
 			// entry.

@@ -430,7 +430,7 @@ public class LayerManager : MonoBehaviour {
 			throw new ArgumentOutOfRangeException("index", "Value " + index + " is outside valid range");
 		}
 		
-		var result = layers[index];
+		var movedLayer = layers[index];
 		
 		// Shifts the layers above down by one and renumbers depths from the index. For example,
 		// with four layers and index 1, the old 2 and 3 get depths 17 and 18, and the moved layer
@@ -439,7 +439,7 @@ public class LayerManager : MonoBehaviour {
 			layers[i] = layers[i + 1];
 			layers[i].Camera.depth = i + DEPTH_OFFSET;
 		}
-		layers[layers.Count - 1] = result;
-		result.Camera.depth = (layers.Count - 1) + DEPTH_OFFSET;
+		layers[layers.Count - 1] = movedLayer;
+		movedLayer.Camera.depth = (layers.Count - 1) + DEPTH_OFFSET;
 	}
 }

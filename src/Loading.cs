@@ -12,10 +12,9 @@ public class Loading : MonoBehaviour
         // Forces the garbage collector and unity's resource handling
         GC.Collect();
         GC.WaitForPendingFinalizers();
-        AsyncOperation op = Resources.UnloadUnusedAssets();
         // Waits for unused assets to unload before collecting again, since the unload frees more
         // managed objects.
-        yield return op;
+        yield return Resources.UnloadUnusedAssets();
         GC.Collect();
         GC.WaitForPendingFinalizers();
         

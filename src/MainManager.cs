@@ -233,13 +233,13 @@ public class MainManager : MonoBehaviour
         }
         // Needs an object with this exact name in the open scene; if it is missing, Find returns
         // null and this throws.
-        int amountCoinsPlayerCanSpend = GameObject.Find("AddGameOverLayerAndSubmitScore").GetComponent<AddGameOverLayer>().AmountOfItemPlayerCanBuy();
+        int amountOfItemsPlayerCanBuy = GameObject.Find("AddGameOverLayerAndSubmitScore").GetComponent<AddGameOverLayer>().AmountOfItemPlayerCanBuy();
 
-        if (amountCoinsPlayerCanSpend > 0)
+        if (amountOfItemsPlayerCanBuy > 0)
         {
-            tk2dTextMesh amountOfCoins = peldadorLayer.Camera.transform.FindChild("Circle").FindChild("TextAmountItem").GetComponent<tk2dTextMesh>();
-            amountOfCoins.text = amountCoinsPlayerCanSpend.ToString();
-            amountOfCoins.Commit();
+            tk2dTextMesh textAmountItem = peldadorLayer.Camera.transform.FindChild("Circle").FindChild("TextAmountItem").GetComponent<tk2dTextMesh>();
+            textAmountItem.text = amountOfItemsPlayerCanBuy.ToString();
+            textAmountItem.Commit();
         }
         else
         {

@@ -24,7 +24,7 @@ public class Missil : Veiculo
 		// Chama o start da classe pai depois de pegar os childs
 		base.Start();
 		
-		Speed = 0.5f;
+		Speed = Constantes.SPEED_MISSILE;
 
 		BoxCollider boxColl = myTransform.GetComponent<BoxCollider>();
 		boxColl.size = Constantes.BOX_SIZE_MISSILE;
@@ -52,7 +52,7 @@ public class Missil : Veiculo
 				float velocity = Speed * Dificuldade * Time.deltaTime;
 				myTransform.Translate(Vector3.up * velocity);
 			
-				if(myTransform.position.y > -0.65f && !alreadyCrossLine)
+				if(myTransform.position.y > Constantes.POS_Y_LIBERA_SLOT && !alreadyCrossLine)
 				{
 					alreadyCrossLine = true;
 			
@@ -76,7 +76,7 @@ public class Missil : Veiculo
 					}
 				}
 				//se ultrapassado painel de madeira, destroi e adiciona uma vida
-				if(myTransform.position.y > 2.3f)
+				if(myTransform.position.y > Constantes.POS_Y_LIMIT_UP)
 				{
 					if(Util.gameType != Enums.GameType.Kid)
 					{
@@ -105,7 +105,7 @@ public class Missil : Veiculo
 				float velocity = TempSpeed * Time.deltaTime;
 				myTransform.Translate(Vector3.down * velocity);
 			
-				if(TempSpeed >= 3)
+				if(TempSpeed >= Constantes.SPEED_MAX_FALL)
 				{
 					state = Enums.VeiculoStateType.Descendo;
 				}
@@ -116,10 +116,10 @@ public class Missil : Veiculo
 			}
 			else if(state == Enums.VeiculoStateType.Descendo)
 			{
-				float velocity = 3 * Time.deltaTime;
+				float velocity = Constantes.SPEED_MAX_FALL * Time.deltaTime;
 				myTransform.Translate(Vector3.down * velocity);
 		
-				if(myTransform.position.y < -2)
+				if(myTransform.position.y < Constantes.POS_Y_LIMIT_DOWN)
 				{
 					DestroyWhenReachTop();
 				}
@@ -137,7 +137,7 @@ public class Missil : Veiculo
 			}
 
 			//tirar vida somente se existiu toque com o painel de madeira
-			if(myTransform.position.y > -0.65f)
+			if(myTransform.position.y > Constantes.POS_Y_LIBERA_SLOT)
 			{
 				SceneProperties sceneProp = SceneProperties.Instance;
 				sceneProp.ChangeLife(-1);

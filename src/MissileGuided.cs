@@ -21,7 +21,7 @@ public class MissileGuided : Veiculo
 		// Chama o start da classe pai depois de pegar os childs
 		base.Start();
 		
-		Speed = 1;
+		Speed = Constantes.SPEED_MISSILE_GUIDED;
 		
 		boxColl = myTransform.GetComponent<BoxCollider>();
 		boxColl.size = Constantes.BOX_SIZE_MISSILE_GUIDED;
@@ -78,7 +78,7 @@ public class MissileGuided : Veiculo
 					warningSignal = null;
 				}
 				
-				if(myTransform.position.y > -0.65f && !alreadyCrossLine)
+				if(myTransform.position.y > Constantes.POS_Y_LIBERA_SLOT && !alreadyCrossLine)
 				{
 					alreadyCrossLine = true;
 					
@@ -106,7 +106,7 @@ public class MissileGuided : Veiculo
 				}
 				
 				//se ultrapassado painel de madeira, destroi e adiciona uma vida
-				if(myTransform.position.y > 2.3f)
+				if(myTransform.position.y > Constantes.POS_Y_LIMIT_UP)
 				{
 					if(Util.gameType != Enums.GameType.Kid)
 					{
@@ -171,7 +171,7 @@ public class MissileGuided : Veiculo
 		if(Util.gameType != Enums.GameType.Kid)
 		{
 			//tirar vida somente se existiu toque com o painel de madeira
-			if(myTransform.position.y > -0.65f)
+			if(myTransform.position.y > Constantes.POS_Y_LIBERA_SLOT)
 			{
 				SceneProperties sceneProp = SceneProperties.Instance;
 				sceneProp.ChangeLife(-1);
@@ -316,17 +316,17 @@ public class MissileGuided : Veiculo
 	//Será usado para cálculo de colisão
 	private Plane[] CalculateBoxPlanes() 
 	{
-		Vector3 localPos = myTransform.position; // Esta é a transform do objeto que tem esse objeto
+		Vector3 center = myTransform.position; // Esta é a transform do objeto que tem esse objeto
 		Vector3 extents = boxColl.extents;
 		
 		// Acha os planos que compõem a caixa de colisão
 		// Esses planos serão usados para calcular a intersecção desta caixa com a de outro objeto
-		Plane planeDown = new Plane(Vector3.down, localPos + new Vector3(0, extents.y, 0));
-		Plane planeUp = new Plane(Vector3.up, localPos - new Vector3(0, extents.y, 0));
-		Plane planeLeft = new Plane(Vector3.left, localPos + new Vector3(extents.x, 0, 0));
-		Plane planeRight = new Plane(Vector3.right, localPos - new Vector3(extents.x, 0, 0));
-		Plane planeFront = new Plane(Vector3.back, localPos + new Vector3(0, 0, extents.z));
-		Plane planeBack = new Plane(Vector3.forward, localPos - new Vector3(0, 0, extents.z));
+		Plane planeDown = new Plane(Vector3.down, center + new Vector3(0, extents.y, 0));
+		Plane planeUp = new Plane(Vector3.up, center - new Vector3(0, extents.y, 0));
+		Plane planeLeft = new Plane(Vector3.left, center + new Vector3(extents.x, 0, 0));
+		Plane planeRight = new Plane(Vector3.right, center - new Vector3(extents.x, 0, 0));
+		Plane planeFront = new Plane(Vector3.back, center + new Vector3(0, 0, extents.z));
+		Plane planeBack = new Plane(Vector3.forward, center - new Vector3(0, 0, extents.z));
 		
 		return new[] { planeDown, planeUp, planeLeft, planeRight, planeFront, planeBack };
 	}

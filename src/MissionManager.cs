@@ -165,7 +165,7 @@ public class MissionManager : MonoBehaviour
         StorageManager SM = StorageManager.Instance;
 
         // FindIndex gives -1 for an unknown ID, which fails the range check below and is ignored.
-        int index = MISSIONS.FindIndex(id => id.MissionID == missionID);
+        int index = MISSIONS.FindIndex(mission => mission.MissionID == missionID);
         
         // se missao faz parte do set atual
         if (index >= SM.GetMissionsLevel() * 3 && index <= (SM.GetMissionsLevel() * 3) + 2)
@@ -208,7 +208,7 @@ public class MissionManager : MonoBehaviour
                 popup.transform.GetChild(i).gameObject.layer = Constantes.LayerNumbers.GUI;
             }
             
-            MissionsPopup scriptMission = popup.GetComponentInChildren<MissionsPopup>() as MissionsPopup;
+            MissionsPopup scriptMission = popup.GetComponentInChildren<MissionsPopup>();
             scriptMission.ChangeTextDescription(description);
         }
         else
@@ -309,7 +309,7 @@ public class MissionManager : MonoBehaviour
     /// </summary>
     public void UpdateHardcoreModeMission()
     {
-        int index = MISSIONS.FindIndex(id => id.MissionID == Enums.Missions.EnteredHardcoreMode);
+        int index = MISSIONS.FindIndex(mission => mission.MissionID == Enums.Missions.EnteredHardcoreMode);
         if (this.missionsStatus[index] < MISSIONS[index].Total)
         {
             this.missionsStatus[index] = 1;
