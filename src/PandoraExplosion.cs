@@ -23,7 +23,7 @@ public class PandoraExplosion : MonoBehaviour
 	private void CompleteAnim(tk2dAnimatedSprite sprite, int clipId)
 	{
 		//Move object to other place
-		transform.position = new Vector3(0, 0, -100);
+		transform.position = Constantes.POSITION_IN_POOL;
 		anim.Play("Reset");
 		
 		StartCoroutine(SendToPool());

@@ -33,13 +33,13 @@ public class PointsAmountGameOver : MonoBehaviour
 		total = Util.Points;
 		// Integer division, so the five steps may fall short of double; the final line sets the
 		// exact value.
-		int x = Util.Points / 5;
+		int step = Util.Points / 5;
 		
 		for(var i=0; i < 5; i++)
 		{
-			textMesh.text = (total + x).ToString();
+			textMesh.text = (total + step).ToString();
 			textMesh.Commit();
-			total += x;
+			total += step;
 			yield return new WaitForSeconds(0.05f);
 		}
 		

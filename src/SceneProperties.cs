@@ -668,7 +668,7 @@ public class SceneProperties : MonoBehaviour {
 
         } while (waitingCoinTextTime);
 
-        coinGameObject.transform.position = new Vector3(0, 0, -100);
+        coinGameObject.transform.position = Constantes.POSITION_IN_POOL;
 
         isInLoop = false;
     }
@@ -852,11 +852,11 @@ public class SceneProperties : MonoBehaviour {
         StorageManager.Instance.SetAmountSecondChance(StorageManager.Instance.GetAmountSecondChance() - 1);
         this.spentSecondChance = true;
 
-        GameObject[] obj2 = ((GameObject[])GameObject.FindSceneObjectsOfType(typeof(GameObject)));
+        GameObject[] sceneObjects = ((GameObject[])GameObject.FindSceneObjectsOfType(typeof(GameObject)));
         int i = 0;
-        while (i < obj2.Length)
+        while (i < sceneObjects.Length)
         {
-            obj2[i].SendMessage("DestroyBySecondChance", SendMessageOptions.DontRequireReceiver);
+            sceneObjects[i].SendMessage("DestroyBySecondChance", SendMessageOptions.DontRequireReceiver);
             i++;
         }
 
@@ -903,8 +903,8 @@ public class SceneProperties : MonoBehaviour {
 
         float widthBackground = 55.8f + ((lenght - 1) * 27.65f);
 
-        Vector3 a = (Vector3)this.backgroundPoints.GetComponent<tk2dSlicedSprite>().dimensions;
-        backgroundPoints.GetComponent<tk2dSlicedSprite>().dimensions = new Vector3(widthBackground, a.y, a.z);
+        Vector3 dimensions = (Vector3)this.backgroundPoints.GetComponent<tk2dSlicedSprite>().dimensions;
+        backgroundPoints.GetComponent<tk2dSlicedSprite>().dimensions = new Vector3(widthBackground, dimensions.y, dimensions.z);
     }
 
     private IEnumerator StartOnFire()
