@@ -215,8 +215,7 @@ public class SpawnManager : MonoBehaviour
         
         // Reseeds Unity's global random generator from the clock on every call, which also affects
         // other users of UnityEngine.Random.
-        DateTime m = System.DateTime.Now;
-        UnityEngine.Random.seed = (int)m.Ticks;
+        UnityEngine.Random.seed = (int)DateTime.Now.Ticks;
         var r = UnityEngine.Random.Range(0, totalWeight);
         
         foreach (var item in brokers)
@@ -254,25 +253,25 @@ public class SpawnManager : MonoBehaviour
 					string groupNameTemp = string.Empty;
 					// On the first spawn of each tutorial level whose tutorial state is 1, a fixed
 					// post-tutorial group replaces the random pick once.
-					if(level.Level == 0 && storageManager.GetTutorialCatMouseState() == 1 && !alreadySpawnPosTutorialGroup) {
+					if(level.Level == Constantes.LevelTutorialCatMouse && storageManager.GetTutorialCatMouseState() == 1 && !alreadySpawnPosTutorialGroup) {
 						alreadySpawnPosTutorialGroup = true;
 						groupNameTemp = GruposPosTutorialCatMouse.name;
-					} else if(level.Level == 2 && storageManager.GetTutorialSwordState() == 1 && !alreadySpawnPosTutorialGroup) {
+					} else if(level.Level == Constantes.LevelTutorialSword && storageManager.GetTutorialSwordState() == 1 && !alreadySpawnPosTutorialGroup) {
 						alreadySpawnPosTutorialGroup = true;
 						groupNameTemp = GruposPosTutorialSword.name;
-					} else if(level.Level == 4 && storageManager.GetTutorialMissileState() == 1 && !alreadySpawnPosTutorialGroup) {
+					} else if(level.Level == Constantes.LevelTutorialMissile && storageManager.GetTutorialMissileState() == 1 && !alreadySpawnPosTutorialGroup) {
 						alreadySpawnPosTutorialGroup = true;
 						groupNameTemp = GruposPosTutorialMissile.name;
-					} else if(level.Level == 6 && storageManager.GetTutorialMissileGuidedState() == 1 && !alreadySpawnPosTutorialGroup) {
+					} else if(level.Level == Constantes.LevelTutorialMissileGuided && storageManager.GetTutorialMissileGuidedState() == 1 && !alreadySpawnPosTutorialGroup) {
 						alreadySpawnPosTutorialGroup = true;
 						groupNameTemp = GruposPosTutorialMissileGuided.name;
-					} else if(level.Level == 8 && storageManager.GetTutorialZigZagState() == 1 && !alreadySpawnPosTutorialGroup) {
+					} else if(level.Level == Constantes.LevelTutorialZigzag && storageManager.GetTutorialZigZagState() == 1 && !alreadySpawnPosTutorialGroup) {
 						alreadySpawnPosTutorialGroup = true;
 						groupNameTemp = GruposPosTutorialZigzag.name;
-					} else if(level.Level == 10 && storageManager.GetTutorialTrapCatState() == 1 && !alreadySpawnPosTutorialGroup) {
+					} else if(level.Level == Constantes.LevelTutorialTrapCat && storageManager.GetTutorialTrapCatState() == 1 && !alreadySpawnPosTutorialGroup) {
 						alreadySpawnPosTutorialGroup = true;
 						groupNameTemp = GruposPosTutorialTrapCat.name;
-					} else if(level.Level == 12 && storageManager.GetTutorialCatDisguisedState() == 1 && !alreadySpawnPosTutorialGroup) {
+					} else if(level.Level == Constantes.LevelTutorialCatDisguised && storageManager.GetTutorialCatDisguisedState() == 1 && !alreadySpawnPosTutorialGroup) {
 						alreadySpawnPosTutorialGroup = true;
 						groupNameTemp = GruposPosTutorialCatDisguised.name;
 					} else {
@@ -339,31 +338,31 @@ public class SpawnManager : MonoBehaviour
 			newGroup.gameObject.AddComponent<GrupoTutorial>();
 			Group loadGroup = null;
 			switch (WaveManager.Instance.Level) {
-			case 0:
+			case Constantes.LevelTutorialCatMouse:
 				loadGroup = (Group)Resources.Load(GruposTutorialCatMouse.name);
 				break;
-			case 4:
+			case Constantes.LevelTutorialMissile:
 				loadGroup = (Group)Resources.Load(GruposTutorialMissile.name);
 				break;
-			case 6:
+			case Constantes.LevelTutorialMissileGuided:
 				loadGroup = (Group)Resources.Load(GruposTutorialMissileGuided.name);
 				break;
-			case 10:
+			case Constantes.LevelTutorialTrapCat:
 				loadGroup = (Group)Resources.Load(GruposTutorialTrapCat.name);
 				break;
-			case 12:
+			case Constantes.LevelTutorialCatDisguised:
 				loadGroup = (Group)Resources.Load(GruposTutorialCatDisguised.name);
 				break;
-			case 3:
+			case Constantes.LevelTutorialDynamite:
 				loadGroup = (Group)Resources.Load(GruposTutorialDynamite.name);
 				break;
-			case 8:
+			case Constantes.LevelTutorialZigzag:
 				loadGroup = (Group)Resources.Load(GruposTutorialZigzag.name);
 				break;
-			case 2:
+			case Constantes.LevelTutorialSword:
 				loadGroup = (Group)Resources.Load(GruposTutorialSword.name);
 				break;
-			case 5:
+			case Constantes.LevelTutorialCannon:
 				loadGroup = (Group)Resources.Load(GruposTutorialCannon.name);
 				break;
 			default:

@@ -986,12 +986,12 @@ public class StorageManager : MonoBehaviour {
     /// </summary>
     public void SetTutorialAlreadySeen(bool state, Enums.TutorialAlreadySeen tutorialType)
     {
-        int getBool = PlayerPrefs.GetInt(Enums.StorageKey.TutorialAlreadySeen.ToString());
+        int seenMask = PlayerPrefs.GetInt(Enums.StorageKey.TutorialAlreadySeen.ToString());
 
         if (state)
-            PlayerPrefs.SetInt(Enums.StorageKey.TutorialAlreadySeen.ToString(), getBool | (int)tutorialType);
+            PlayerPrefs.SetInt(Enums.StorageKey.TutorialAlreadySeen.ToString(), seenMask | (int)tutorialType);
         else
-            PlayerPrefs.SetInt(Enums.StorageKey.TutorialAlreadySeen.ToString(), getBool & ~((int)tutorialType));
+            PlayerPrefs.SetInt(Enums.StorageKey.TutorialAlreadySeen.ToString(), seenMask & ~((int)tutorialType));
 
         PlayerPrefs.Save();
     }

@@ -54,8 +54,7 @@ public class StoreItemCreator : MonoBehaviour
         // Entry i sits SPACE_BETWEEN_ITEMS lower than entry i-1, so the third entry (i = 2) starts
         // at y = 0.7 - 0.76 = -0.06.
         for(int i = 0; i < storeItems.Count; i++){
-            GameObject storeItem = null;
-            storeItem = (GameObject)Instantiate(PrefabStoreItem);
+            GameObject storeItem = (GameObject)Instantiate(PrefabStoreItem);
 
             //If it are the skip items we need some particular logic because we need to display the current mission's price and description.
             switch(storeItems[i].Item)

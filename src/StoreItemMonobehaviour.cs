@@ -102,7 +102,7 @@ public class StoreItemMonobehaviour : MonoBehaviour
                 // The promotion icon stays visible only on the mission levels listed in each case.
                 // On those levels every price tier is halved with integer division, so an odd
                 // price rounds down: 75 becomes 37.
-                if (missionsLevel != 1 && missionsLevel != 14)
+                if (missionsLevel != Constantes.LevelPromotion.LUCKY_CHARM_1 && missionsLevel != Constantes.LevelPromotion.LUCKY_CHARM_2)
                     TransformIconPromotion.gameObject.SetActiveRecursively(false);
                 else
                     for (int i = 0; i < TextPrice.Length; i++)
@@ -110,7 +110,7 @@ public class StoreItemMonobehaviour : MonoBehaviour
                 break;
             
             case Enums.StoreItems.ExtraHeart:
-                if (missionsLevel != 5)
+                if (missionsLevel != Constantes.LevelPromotion.EXTRA_HEART)
                     TransformIconPromotion.gameObject.SetActiveRecursively(false);
                 else
                     for (int i = 0; i < TextPrice.Length; i++)
@@ -118,7 +118,7 @@ public class StoreItemMonobehaviour : MonoBehaviour
                 break;
 
             case Enums.StoreItems.CoinValue:
-                if (missionsLevel != 7)
+                if (missionsLevel != Constantes.LevelPromotion.COIN_VALUE)
                     TransformIconPromotion.gameObject.SetActiveRecursively(false);
                 else
                     for (int i = 0; i < TextPrice.Length; i++)
@@ -126,7 +126,7 @@ public class StoreItemMonobehaviour : MonoBehaviour
                 break;
 
             case Enums.StoreItems.SurvivalMode:
-                if (missionsLevel != 6)
+                if (missionsLevel != Constantes.LevelPromotion.SURVIVAL_MODE)
                     TransformIconPromotion.gameObject.SetActiveRecursively(false);
                 else
                     for (int i = 0; i < TextPrice.Length; i++)
@@ -134,7 +134,7 @@ public class StoreItemMonobehaviour : MonoBehaviour
                 break;
 
             case Enums.StoreItems.PowerGoldenCat:
-                if (missionsLevel != 10)
+                if (missionsLevel != Constantes.LevelPromotion.GOLDEN_ZOMBIE)
                     TransformIconPromotion.gameObject.SetActiveRecursively(false);
                 else
                     for (int i = 0; i < TextPrice.Length; i++)
@@ -142,7 +142,7 @@ public class StoreItemMonobehaviour : MonoBehaviour
                 break;
 
             case Enums.StoreItems.PowerSuperMouse:
-                if (missionsLevel != 9)
+                if (missionsLevel != Constantes.LevelPromotion.POWER_HUMAN)
                     TransformIconPromotion.gameObject.SetActiveRecursively(false);
                 else
                     for (int i = 0; i < TextPrice.Length; i++)
@@ -150,7 +150,7 @@ public class StoreItemMonobehaviour : MonoBehaviour
                 break;
 
             case Enums.StoreItems.PowerCatFrenzy:
-                if (missionsLevel != 8)
+                if (missionsLevel != Constantes.LevelPromotion.ZOMBIE_FRENZY)
                     TransformIconPromotion.gameObject.SetActiveRecursively(false);
                 else
                     for (int i = 0; i < TextPrice.Length; i++)
@@ -158,7 +158,7 @@ public class StoreItemMonobehaviour : MonoBehaviour
                 break;
 
             case Enums.StoreItems.DoubleCoins:
-                if (missionsLevel != 3 && missionsLevel != 13)
+                if (missionsLevel != Constantes.LevelPromotion.DOUBLE_COINS_1 && missionsLevel != Constantes.LevelPromotion.DOUBLE_COINS_2)
                     TransformIconPromotion.gameObject.SetActiveRecursively(false);
                 else
                     for (int i = 0; i < TextPrice.Length; i++)
@@ -166,7 +166,7 @@ public class StoreItemMonobehaviour : MonoBehaviour
                 break;
 
             case Enums.StoreItems.SecondChance:
-                if (missionsLevel != 4 && missionsLevel != 15)
+                if (missionsLevel != Constantes.LevelPromotion.SECOND_CHANCE_1 && missionsLevel != Constantes.LevelPromotion.SECOND_CHANCE_2)
                     TransformIconPromotion.gameObject.SetActiveRecursively(false);
                 else
                     for (int i = 0; i < TextPrice.Length; i++)
@@ -174,7 +174,7 @@ public class StoreItemMonobehaviour : MonoBehaviour
                 break;
 
             case Enums.StoreItems.Atomic:
-                if (missionsLevel != 2 && missionsLevel != 16)
+                if (missionsLevel != Constantes.LevelPromotion.DYNAMITES_1 && missionsLevel != Constantes.LevelPromotion.DYNAMITES_2)
                     TransformIconPromotion.gameObject.SetActiveRecursively(false);
                 else
                     for (int i = 0; i < TextPrice.Length; i++)
@@ -182,7 +182,7 @@ public class StoreItemMonobehaviour : MonoBehaviour
                 break;
 
             case Enums.StoreItems.Sword:
-                if (missionsLevel != 11)
+                if (missionsLevel != Constantes.LevelPromotion.SWORD)
                     TransformIconPromotion.gameObject.SetActiveRecursively(false);
                 else
                     for (int i = 0; i < TextPrice.Length; i++)
@@ -190,7 +190,7 @@ public class StoreItemMonobehaviour : MonoBehaviour
                 break;
 
             case Enums.StoreItems.Cannon:
-                if (missionsLevel != 12)
+                if (missionsLevel != Constantes.LevelPromotion.CANNON)
                     TransformIconPromotion.gameObject.SetActiveRecursively(false);
                 else
                     for (int i = 0; i < TextPrice.Length; i++)

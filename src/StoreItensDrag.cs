@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Despite the X names, all tracking uses the hit point's Y, scrolling the list vertically.
+/// All tracking uses the hit point's Y, scrolling the list vertically.
 /// </summary>
 public class StoreItensDrag : Container {
 	
@@ -13,8 +13,8 @@ public class StoreItensDrag : Container {
 	public float LimitDownY;
 	
 	private float actualPosY;
-	private float initialMouseX;
-	private float deltaX;
+	private float initialMouseY;
+	private float deltaY;
 	
 	private bool isDragging;
 	
@@ -23,14 +23,14 @@ public class StoreItensDrag : Container {
 		if(isDragging) {
 			// Position is rebuilt from the press-time Y plus total drag, so per-frame deltas never
 			// accumulate.
-			transform.position = new Vector3(transform.position.x, actualPosY + deltaX, transform.position.z);
+			transform.position = new Vector3(transform.position.x, actualPosY + deltaY, transform.position.z);
 		}
 	}
 	
 	//-------------------------------------------------------------------------
 	public void MouseDown(RayEventArgs args) {
-		initialMouseX = args.Hit.Value.point.y;
-		deltaX = 0;
+		initialMouseY = args.Hit.Value.point.y;
+		deltaY = 0;
 		actualPosY = transform.position.y;
 		isDragging = true;
 	}
@@ -44,7 +44,7 @@ public class StoreItensDrag : Container {
 
 	//-------------------------------------------------------------------------
 	public void MouseStay(RayEventArgs args) {
-		deltaX = args.Hit.Value.point.y - initialMouseX;
+		deltaY = args.Hit.Value.point.y - initialMouseY;
 	}
 
 	//-------------------------------------------------------------------------
