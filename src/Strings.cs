@@ -86,11 +86,11 @@ public class Strings
 	public static readonly string QUITE_USEFUL = Portugues ? "PODERIA LHE SER ÚTIL." : "IT COULD COME IN HANDY.";
 
 	/// <summary>
-	/// The reward amount is written into the string here and is not tied to any constant. In
+	/// The reward amount is Constantes.COINS_FACE_INCENTIVIZE, appended without formatting. In
 	/// English this produces "YOU RECEIVED 1000 COINS", with no thousands separator.
-	/// MainMenu_FBIncentivize repeats the same number on its own.
+	/// MainMenu_FBIncentivize shows the same amount.
 	/// </summary>
-	public static readonly string FACEBOOK_LOGIN_PRIZE_MSG = Portugues ? "VOCÊ RECEBEU " + 1000 + " MOEDAS\nPOR LOGAR NO FACEBOOK" : "YOU RECEIVED " + 1000 + " COINS\nFOR LOGGING ON TO FACEBOOK";
+	public static readonly string FACEBOOK_LOGIN_PRIZE_MSG = Portugues ? "VOCÊ RECEBEU " + Constantes.COINS_FACE_INCENTIVIZE + " MOEDAS\nPOR LOGAR NO FACEBOOK" : "YOU RECEIVED " + Constantes.COINS_FACE_INCENTIVIZE + " COINS\nFOR LOGGING ON TO FACEBOOK";
 	public static readonly string POS_TUTORIAL_COMPRA_DOUBLE_COINS = Portugues ? "PACOTE COMPRADO! MOEDAS\nDUPLAS SÃO AUTOMATICAMENTE\nUSADAS NO COMEÇO DA PARTIDA." : "YOU BOUGHT A DOUBLE COINS PACK!\nIT WILL BE AUTOMATICALLY USED\nWHEN YOU START ANOTHER MATCH.";
 
 	public static readonly string LOGIN = "LOGIN";
@@ -492,9 +492,8 @@ public class Strings
 			texts.Add(eTexts.MainMenu_Missions, Portugues ? "MISSÕES" : "MISSIONS");
 			texts.Add(eTexts.MainMenu_Shop, Portugues ? "LOJA" : "SHOP");
 			texts.Add(eTexts.MainMenu_FBScores, Portugues ? "RANKING" : "RANKING");
-			// The reward is written into the text as a number, matching FACEBOOK_LOGIN_PRIZE_MSG,
-			// and is not read from a shared constant.
-			texts.Add(eTexts.MainMenu_FBIncentivize, Portugues ? "ENTRE NO FACEBOOK E\nRECEBA " + 1000 + " MOEDAS" : "LOG ON TO FACEBOOK\nTO RECEIVE " + 1000 + " COINS");
+			// The reward is the same constant as in FACEBOOK_LOGIN_PRIZE_MSG.
+			texts.Add(eTexts.MainMenu_FBIncentivize, Portugues ? "ENTRE NO FACEBOOK E\nRECEBA " + Constantes.COINS_FACE_INCENTIVIZE + " MOEDAS" : "LOG ON TO FACEBOOK\nTO RECEIVE " + Constantes.COINS_FACE_INCENTIVIZE + " COINS");
 			texts.Add(eTexts.Store_MoreCoins, Portugues ? "MAIS" : "MORE");
 			texts.Add(eTexts.Store_ClickTheItem, Portugues ? "TOQUE NO ITEM E\nDEPOIS TOQUE NO\nBOTÃO COMPRAR" : "TOUCH THE ITEM\nAND THEN TOUCH\nTHE BUY BUTTON");
 			texts.Add(eTexts.CoinScore_RestorePurchases, Portugues ? "RESTAURAR COMPRAS" : "RESTORE PURCHASES");

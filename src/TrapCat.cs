@@ -18,7 +18,7 @@ public class TrapCat : Veiculo
 	public override void Start () 
 	{
 		base.Start();
-		Speed = .5f;
+		Speed = Constantes.SPEED_TRAP_CAT;
 	}
 	
 	protected override void DestroyWhenReachTop()

@@ -33,7 +33,7 @@ public class TutorialManager : MonoBehaviour
 				// The cat and mouse tutorial needs both counts at 3 or more, so this check is
 				// repeated in both setters.
 				if (StorageManager.Instance.GetTutorialCatMouseState() == (int)AbstractMessageBoxState.StatusState.OPEN && 
-					amountCondCat >= 3 && amountCondMouse >= 3 && StorageManager.Instance.GetTutorialAlreadySeen(Enums.TutorialAlreadySeen.TutoCatMouse))
+					amountCondCat >= Constantes.CONDITION_CAT && amountCondMouse >= Constantes.CONDITION_MOUSE && StorageManager.Instance.GetTutorialAlreadySeen(Enums.TutorialAlreadySeen.TutoCatMouse))
 				{
 					// The state is checked for OPEN first, so this close and the Flurry event
 					// happen at most once per open state.
@@ -58,7 +58,7 @@ public class TutorialManager : MonoBehaviour
 				amountCondMouse = value;
 				
 				if (StorageManager.Instance.GetTutorialCatMouseState() == (int)AbstractMessageBoxState.StatusState.OPEN && 
-					amountCondCat >= 3 && amountCondMouse >= 3 && StorageManager.Instance.GetTutorialAlreadySeen(Enums.TutorialAlreadySeen.TutoCatMouse))
+					amountCondCat >= Constantes.CONDITION_CAT && amountCondMouse >= Constantes.CONDITION_MOUSE && StorageManager.Instance.GetTutorialAlreadySeen(Enums.TutorialAlreadySeen.TutoCatMouse))
 				{
 					StorageManager.Instance.SetTutorialCatMouseState((int)AbstractMessageBoxState.StatusState.CLOSE);
 					//Enviar pro Flurry a mensagem para nao mostrar tutorial novamente
@@ -82,7 +82,7 @@ public class TutorialManager : MonoBehaviour
 				
 				// Threshold 3, and only after the missile tutorial has been shown.
 				if (StorageManager.Instance.GetTutorialMissileState() == (int)AbstractMessageBoxState.StatusState.OPEN && 
-					amountCondMissile >= 3 && StorageManager.Instance.GetTutorialAlreadySeen(Enums.TutorialAlreadySeen.TutoMissile))
+					amountCondMissile >= Constantes.CONDITION_MISSILE && StorageManager.Instance.GetTutorialAlreadySeen(Enums.TutorialAlreadySeen.TutoMissile))
 				{
 					StorageManager.Instance.SetTutorialMissileState((int)AbstractMessageBoxState.StatusState.CLOSE);
 					//Enviar pro Flurry a mensagem para nao mostrar tutorial novamente
@@ -106,7 +106,7 @@ public class TutorialManager : MonoBehaviour
 				
 				// Threshold 3, and only after the guided missile tutorial has been shown.
 				if (StorageManager.Instance.GetTutorialMissileGuidedState() == (int)AbstractMessageBoxState.StatusState.OPEN && 
-					amountCondMissileGuided >= 3 && StorageManager.Instance.GetTutorialAlreadySeen(Enums.TutorialAlreadySeen.TutoMissileGuided))
+					amountCondMissileGuided >= Constantes.CONDITION_MISSILE_GUIDED && StorageManager.Instance.GetTutorialAlreadySeen(Enums.TutorialAlreadySeen.TutoMissileGuided))
 				{
 					StorageManager.Instance.SetTutorialMissileGuidedState((int)AbstractMessageBoxState.StatusState.CLOSE);
 					//Enviar pro Flurry a mensagem para nao mostrar tutorial novamente
@@ -130,7 +130,7 @@ public class TutorialManager : MonoBehaviour
 				
 				// Threshold 3, and only after the trap tutorial has been shown.
 				if (StorageManager.Instance.GetTutorialTrapCatState() == (int)AbstractMessageBoxState.StatusState.OPEN && 
-					amountCondTrapCat >= 3 && StorageManager.Instance.GetTutorialAlreadySeen(Enums.TutorialAlreadySeen.TutoTrap))
+					amountCondTrapCat >= Constantes.CONDITION_TRAP_CAT && StorageManager.Instance.GetTutorialAlreadySeen(Enums.TutorialAlreadySeen.TutoTrap))
 				{
 					StorageManager.Instance.SetTutorialTrapCatState((int)AbstractMessageBoxState.StatusState.CLOSE);
 					//Enviar pro Flurry a mensagem para nao mostrar tutorial novamente
@@ -154,7 +154,7 @@ public class TutorialManager : MonoBehaviour
 				
 				// Threshold 3, and only after the disguised cat tutorial has been shown.
 				if (StorageManager.Instance.GetTutorialCatDisguisedState() == (int)AbstractMessageBoxState.StatusState.OPEN && 
-					amountCondCatDisguised >= 3 && StorageManager.Instance.GetTutorialAlreadySeen(Enums.TutorialAlreadySeen.TutoCatDisguised))
+					amountCondCatDisguised >= Constantes.CONDITION_CAT_DISGUISED && StorageManager.Instance.GetTutorialAlreadySeen(Enums.TutorialAlreadySeen.TutoCatDisguised))
 				{
 					StorageManager.Instance.SetTutorialCatDisguisedState((int)AbstractMessageBoxState.StatusState.CLOSE);
 					//Enviar pro Flurry a mensagem para nao mostrar tutorial novamente
@@ -178,7 +178,7 @@ public class TutorialManager : MonoBehaviour
 				
 				// Threshold 3, and only after the zigzag tutorial has been shown.
 				if (StorageManager.Instance.GetTutorialZigZagState() == (int)AbstractMessageBoxState.StatusState.OPEN && 
-					amountCondZigZag >= 3 && StorageManager.Instance.GetTutorialAlreadySeen(Enums.TutorialAlreadySeen.TutoZigZag))
+					amountCondZigZag >= Constantes.CONDITION_ZIGZAG && StorageManager.Instance.GetTutorialAlreadySeen(Enums.TutorialAlreadySeen.TutoZigZag))
 				{
 					StorageManager.Instance.SetTutorialZigZagState((int)AbstractMessageBoxState.StatusState.CLOSE);
 					//Enviar pro Flurry a mensagem para nao mostrar tutorial novamente
@@ -203,7 +203,7 @@ public class TutorialManager : MonoBehaviour
 				// Unlike the others, the sword tutorial closes on the count alone, without the
 				// already-seen check.
 				if (StorageManager.Instance.GetTutorialSwordState() == (int)AbstractMessageBoxState.StatusState.OPEN && 
-					amountCondSword >= 3)
+					amountCondSword >= Constantes.CONDITION_SWORD)
 				{
 					StorageManager.Instance.SetTutorialSwordState((int)AbstractMessageBoxState.StatusState.CLOSE);
 					//Enviar pro Flurry a mensagem para nao mostrar tutorial novamente

@@ -53,31 +53,31 @@ public class VehicleTrigger : MonoBehaviour {
 				// The wave level picks the message. Levels without a case keep the prefab's text.
 				switch (WaveManager.Instance.Level)
 				{
-					case 0:
+					case Constantes.LevelTutorialCatMouse:
 						textMessage.GetComponent<tk2dTextMesh>().text = Strings.TutorialMessages.TUTO_CAT_MOUSE;
 					break;
-					case 4:
+					case Constantes.LevelTutorialMissile:
 						textMessage.GetComponent<tk2dTextMesh>().text = Strings.TutorialMessages.TUTO_MISSILE_1;
 					break;
-					case 6:
+					case Constantes.LevelTutorialMissileGuided:
 						textMessage.GetComponent<tk2dTextMesh>().text = Strings.TutorialMessages.TUTO_MISSILE_GUIDED;
 					break;
-					case 10:
+					case Constantes.LevelTutorialTrapCat:
 						textMessage.GetComponent<tk2dTextMesh>().text = Strings.TutorialMessages.TUTO_TRAP_CAT;
 					break;
-					case 12:
+					case Constantes.LevelTutorialCatDisguised:
 						textMessage.GetComponent<tk2dTextMesh>().text = Strings.TutorialMessages.TUTO_CAT_DISGUISED;
 					break;
-					case 3:
+					case Constantes.LevelTutorialDynamite:
 						textMessage.GetComponent<tk2dTextMesh>().text = Strings.TutorialMessages.TUTO_DYNAMITE;
 					break;
-					case 8:
+					case Constantes.LevelTutorialZigzag:
 						textMessage.GetComponent<tk2dTextMesh>().text = Strings.TutorialMessages.TUTO_ZIGZAG;	
 					break;
-					case 2:
+					case Constantes.LevelTutorialSword:
 						textMessage.GetComponent<tk2dTextMesh>().text = Strings.TutorialMessages.TUTO_SWORD;
 					break;	
-					case 5:
+					case Constantes.LevelTutorialCannon:
 						textMessage.GetComponent<tk2dTextMesh>().text = Strings.TutorialMessages.TUTO_CANNON;
 					break;
 					default:
@@ -87,7 +87,7 @@ public class VehicleTrigger : MonoBehaviour {
 				textMessage.GetComponent<tk2dTextMesh>().Commit();
 				
 				// Level 3 also adds the atomic button beside the message.
-				if (WaveManager.Instance.Level == 3)
+				if (WaveManager.Instance.Level == Constantes.LevelTutorialDynamite)
 				{
 					GameObject go = (GameObject) Instantiate(Resources.Load("ButtonAtomic"));
 					go.transform.parent = this.transform;
@@ -97,7 +97,7 @@ public class VehicleTrigger : MonoBehaviour {
 				}			
 				
 				// Level 5 also adds the cannon button.
-				if (WaveManager.Instance.Level == 5)
+				if (WaveManager.Instance.Level == Constantes.LevelTutorialCannon)
 				{
 					GameObject go = (GameObject) Instantiate(Resources.Load("ButtonCannon"));
 					go.transform.parent = this.transform;
@@ -107,7 +107,7 @@ public class VehicleTrigger : MonoBehaviour {
 				}		
 			
 				// Level 2 shows a hand. It is kept so it can be removed when the vehicle leaves.
-				if (WaveManager.Instance.Level == 2)
+				if (WaveManager.Instance.Level == Constantes.LevelTutorialSword)
 				{
 					tutorialHand = (GameObject) Instantiate(Resources.Load("TutorialHand"));
 					tutorialHand.transform.parent = this.transform;
@@ -122,7 +122,7 @@ public class VehicleTrigger : MonoBehaviour {
 				// way up, or a guided one flown off, counts no trigger down, and only the missile's blast
 				// takes the cats of level 4): the group goes on.
 				Veiculo[] pieces = transform.parent.GetComponentsInChildren<Veiculo>();
-				if (!readyToGo && (pieces.All(v => v is Rato || v is TrapCat) || (WaveManager.Instance.Level == 4 && !pieces.Any(v => v is Missil))))
+				if (!readyToGo && (pieces.All(v => v is Rato || v is TrapCat) || (WaveManager.Instance.Level == Constantes.LevelTutorialMissile && !pieces.Any(v => v is Missil))))
 				{
 					transform.parent.SendMessage("StartChildren");
 				}

@@ -74,7 +74,7 @@ public class Vida : Item
 		if(!SceneProperties.Instance.IsPaused)
 		{
 			//envia o comando de destruição dos gatos perto do Item
-			Collider[] hitColliders = Physics.OverlapSphere(this.transform.position, 0.7f);
+			Collider[] hitColliders = Physics.OverlapSphere(this.transform.position, Constantes.RADIUS_COLISION);
 			foreach (Collider col in hitColliders)
 			{
 				col.gameObject.SendMessage("Destruir", Enums.MouseDownAction.Life, SendMessageOptions.DontRequireReceiver);
@@ -98,7 +98,7 @@ public class Vida : Item
 				SceneProperties.Instance.IsPaused = false;
 				
 				//envia o comando de destruição dos gatos perto do Item
-				Collider[] hitColliders = Physics.OverlapSphere(this.transform.position, 0.7f);
+				Collider[] hitColliders = Physics.OverlapSphere(this.transform.position, Constantes.RADIUS_COLISION);
 				foreach (Collider col in hitColliders)
 				{
 					col.gameObject.SendMessage("Destruir", Enums.MouseDownAction.Life, SendMessageOptions.DontRequireReceiver);

@@ -61,7 +61,7 @@ public class ZigZag : Veiculo
 			}
 		}
 		base.Start();
-		Speed = 0.5f;
+		Speed = Constantes.SPEED_ZIGZAG;
 		PosYWarningMessage = 0.0f;
 	}
 	
@@ -120,7 +120,7 @@ public class ZigZag : Veiculo
 			if(alreadyAddToAimList == false)
 			{
 				// Only added to the aim list once, the first frame its local Y exceeds 1.5.
-				if(myTransform.localPosition.y > 1.5f) 
+				if(myTransform.localPosition.y > Constantes.POS_Y_TO_AIM) 
 				{
 					alreadyAddToAimList = true;
 					SpawnManager.Instance.VehiclesToAim.Add(this.gameObject);
@@ -129,7 +129,7 @@ public class ZigZag : Veiculo
 			
 			// alreadyCrossLine makes the group notification fire only once per life of this
 			// object.
-			if(myTransform.position.y > -0.65f && alreadyCrossLine == false)
+			if(myTransform.position.y > Constantes.POS_Y_LIBERA_SLOT && alreadyCrossLine == false)
 			{
 				alreadyCrossLine = true;
 				myTransform.parent.GetComponent<Grupo>().veiculo_PassouDaLinha();
@@ -153,7 +153,7 @@ public class ZigZag : Veiculo
 			}
 			
 			// Above world Y 2.3 the enemy counts as having escaped.
-			if(myTransform.position.y > 2.3f) // passou da tela!
+			if(myTransform.position.y > Constantes.POS_Y_LIMIT_UP) // passou da tela!
 			{
 				DestroyWhenReachTop();
 			}
@@ -206,7 +206,7 @@ public class ZigZag : Veiculo
 			}
 			
 			// Same line as the crossing check in Update; only at or below it is no life taken.
-			if(myTransform.position.y > -0.65f)
+			if(myTransform.position.y > Constantes.POS_Y_LIBERA_SLOT)
 			{
 				sceneProperties.ChangeLife(-1);
 				sceneProperties.OnStreakChanger(false, myTransform.position); // reset da streak
