@@ -33,7 +33,7 @@ public class AspectUtilityManager
 	/// 2:3 keeps the design width and shows more height (640x1136 gives 2.84); a wider one keeps
 	/// the design height (768x1024 gives 2.4) and shows more width.
 	/// </summary>
-	public float CalculateAspectRatio
+	public float OrthographicSize
 	{
 		get
 		{

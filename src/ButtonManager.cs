@@ -601,7 +601,7 @@ public partial class ButtonManager : MonoBehaviour
 
             // Missions level 11 halves this price with integer division, so an odd price rounds
             // down. For example, 75 becomes 37.
-            if (StorageManager.Instance.GetMissionsLevel() == 11)
+            if (StorageManager.Instance.GetMissionsLevel() == Constantes.LevelPromotion.SWORD)
             {
                 priceUpgrade = priceUpgrade / 2;
             }
@@ -642,7 +642,7 @@ public partial class ButtonManager : MonoBehaviour
             var priceCannon = cannon.TextPrice[0];
 
             // Missions level 12 halves the cannon price, rounding down.
-            if (StorageManager.Instance.GetMissionsLevel() == 12)
+            if (StorageManager.Instance.GetMissionsLevel() == Constantes.LevelPromotion.CANNON)
             {
                 priceCannon = priceCannon / 2;
             }
@@ -837,8 +837,8 @@ public partial class ButtonManager : MonoBehaviour
         var price = betterLuckItem.TextPrice[0];
 
         // Missions levels 1 and 14 both halve the better luck price, rounding down.
-        if (StorageManager.Instance.GetMissionsLevel() == 1 ||
-            StorageManager.Instance.GetMissionsLevel() == 14)
+        if (StorageManager.Instance.GetMissionsLevel() == Constantes.LevelPromotion.LUCKY_CHARM_1 ||
+            StorageManager.Instance.GetMissionsLevel() == Constantes.LevelPromotion.LUCKY_CHARM_2)
         {
             price = price/2;
         }
@@ -873,7 +873,7 @@ public partial class ButtonManager : MonoBehaviour
             var priceHeart = extraHeart.TextPrice[0];
 
             // Missions level 5 halves the extra heart price, rounding down.
-            if (StorageManager.Instance.GetMissionsLevel() == 5)
+            if (StorageManager.Instance.GetMissionsLevel() == Constantes.LevelPromotion.EXTRA_HEART)
             {
                 priceHeart = priceHeart/2;
             }
@@ -994,7 +994,7 @@ public partial class ButtonManager : MonoBehaviour
                 ItemList.Instance.storeItems.Find(item => item.Item == StoreItems.CoinValue).TextPrice[
                     strManager.GetCoinTypeState()];
 
-            if (StorageManager.Instance.GetMissionsLevel() == 7)
+            if (StorageManager.Instance.GetMissionsLevel() == Constantes.LevelPromotion.COIN_VALUE)
             {
                 coinPrice = coinPrice/2;
             }
@@ -1027,7 +1027,7 @@ public partial class ButtonManager : MonoBehaviour
             var survivalMode = ItemList.Instance.storeItems.Find(item => item.Item == StoreItems.SurvivalMode);
             var priceSurvivalMode = survivalMode.TextPrice[0];
 
-            if (StorageManager.Instance.GetMissionsLevel() == 6)
+            if (StorageManager.Instance.GetMissionsLevel() == Constantes.LevelPromotion.SURVIVAL_MODE)
             {
                 priceSurvivalMode = priceSurvivalMode / 2;
             }
@@ -1066,7 +1066,7 @@ public partial class ButtonManager : MonoBehaviour
                 ItemList.Instance.storeItems.Find(item => item.Item == StoreItems.PowerGoldenCat).TextPrice[
                     strManager.GetPowerGoldenCatState()];
 
-            if (StorageManager.Instance.GetMissionsLevel() == 10)
+            if (StorageManager.Instance.GetMissionsLevel() == Constantes.LevelPromotion.GOLDEN_ZOMBIE)
             {
                 priceGoldenCat = priceGoldenCat/2;
             }
@@ -1105,7 +1105,7 @@ public partial class ButtonManager : MonoBehaviour
                 ItemList.Instance.storeItems.Find(item => item.Item == StoreItems.PowerSuperMouse).TextPrice[
                     strManager.GetPowerSuperMouseState()];
 
-            if (StorageManager.Instance.GetMissionsLevel() == 9)
+            if (StorageManager.Instance.GetMissionsLevel() == Constantes.LevelPromotion.POWER_HUMAN)
             {
                 priceSuperMouse = priceSuperMouse/2;
             }
@@ -1145,7 +1145,7 @@ public partial class ButtonManager : MonoBehaviour
                 ItemList.Instance.storeItems.Find(item => item.Item == StoreItems.PowerCatFrenzy).TextPrice[
                     strManager.GetPowerCatFrenzyState()];
 
-            if (StorageManager.Instance.GetMissionsLevel() == 8)
+            if (StorageManager.Instance.GetMissionsLevel() == Constantes.LevelPromotion.ZOMBIE_FRENZY)
             {
                 priceCatFrenzy = priceCatFrenzy/2;
             }
@@ -1521,7 +1521,7 @@ public partial class ButtonManager : MonoBehaviour
         var price = doubleCoins.TextPrice[0];
 
         // Missions levels 3 and 13 halve the double coins price.
-        if (StorageManager.Instance.GetMissionsLevel() == 3 || StorageManager.Instance.GetMissionsLevel() == 13)
+        if (StorageManager.Instance.GetMissionsLevel() == Constantes.LevelPromotion.DOUBLE_COINS_1 || StorageManager.Instance.GetMissionsLevel() == Constantes.LevelPromotion.DOUBLE_COINS_2)
         {
             price = price / 2;
         }
@@ -1582,8 +1582,8 @@ public partial class ButtonManager : MonoBehaviour
         var price = secondChance.TextPrice[0];
 
         // Missions levels 4 and 15 halve the second chance price.
-        if (StorageManager.Instance.GetMissionsLevel() == 4 ||
-            StorageManager.Instance.GetMissionsLevel() == 15)
+        if (StorageManager.Instance.GetMissionsLevel() == Constantes.LevelPromotion.SECOND_CHANCE_1 ||
+            StorageManager.Instance.GetMissionsLevel() == Constantes.LevelPromotion.SECOND_CHANCE_2)
         {
             price = price / 2;
         }
@@ -1616,8 +1616,8 @@ public partial class ButtonManager : MonoBehaviour
 
             var priceatomic = atomic.TextPrice[0];
 
-            if (StorageManager.Instance.GetMissionsLevel() == 2 ||
-                StorageManager.Instance.GetMissionsLevel() == 16)
+            if (StorageManager.Instance.GetMissionsLevel() == Constantes.LevelPromotion.DYNAMITES_1 ||
+                StorageManager.Instance.GetMissionsLevel() == Constantes.LevelPromotion.DYNAMITES_2)
             {
                 priceatomic = priceatomic / 2;
             }

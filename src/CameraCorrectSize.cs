@@ -4,6 +4,6 @@ public class CameraCorrectSize : MonoBehaviour
 {
 	void Awake()
 	{
-		this.gameObject.GetComponent<Camera>().orthographicSize = AspectUtilityManager.Instance.CalculateAspectRatio;
+		this.gameObject.GetComponent<Camera>().orthographicSize = AspectUtilityManager.Instance.OrthographicSize;
 	}
 }

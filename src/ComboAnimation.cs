@@ -35,7 +35,7 @@ public class ComboAnimation : MonoBehaviour
         Util.SendObjectToPool(this.gameObject);
     }
 
-    public void ChanceColor(Enums.ColorOnStreak color)
+    public void ChangeColor(Enums.ColorOnStreak color)
     {
         switch (color)
         {

@@ -4,7 +4,7 @@ using System;
 public class FacebookLoginChecker : MonoBehaviour {
 	
 	/// <summary>
-	/// Returns if the app is connected with インターネット
+	/// Returns if the app is connected to the internet
 	/// </summary>
 	public static bool Online {
 		get {

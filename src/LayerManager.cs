@@ -370,7 +370,7 @@ public class LayerManager : MonoBehaviour {
 		cameraComponent.cullingMask = 1 << guiLayer;
 		// Clearing only depth leaves the lower layers' pixels visible beneath this one.
 		cameraComponent.clearFlags = CameraClearFlags.Depth;
-		cameraComponent.orthographicSize = AspectUtilityManager.Instance.CalculateAspectRatio;
+		cameraComponent.orthographicSize = AspectUtilityManager.Instance.OrthographicSize;
 		
 		// Raises the layers at or above the insert point by one. With depths 16, 17, 18, an insert
 		// at 1 gets 17 and the old layers at 1 and 2 become 18 and 19. This runs before Insert, so

@@ -37,7 +37,7 @@ public class Rato : Veiculo
 		// path plays the animation.
 		base.Start();
 		// Set after base.Start so this speed is the one that stays.
-		Speed = 0.5f;
+		Speed = Constantes.SPEED_MOUSE;
 	}
 	
 	public override void InitializaVars()

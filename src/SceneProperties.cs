@@ -469,7 +469,7 @@ public class SceneProperties : MonoBehaviour {
 
                     if (amountOfStreak >= Constantes.AMOUNT_COMBO_ON_FIRE[this.indexStreak])
                     {
-                        comboAnimationScript.ChanceColor(Enums.ColorOnStreak.Red);
+                        comboAnimationScript.ChangeColor(Enums.ColorOnStreak.Red);
                         this.minimumStreak = Constantes.AMOUNT_COMBO_ON_FIRE[this.indexStreak];
                         this.ShowFeedbackText(this.indexStreak);
                         this.indexStreak = Mathf.Min(this.indexStreak + 1, Constantes.AMOUNT_COMBO_ON_FIRE.Length - 1);
@@ -478,23 +478,23 @@ public class SceneProperties : MonoBehaviour {
                     }
                     else if (amountOfStreak > this.minimumStreak + ((Constantes.AMOUNT_COMBO_ON_FIRE[this.indexStreak] - this.minimumStreak) / (System.Enum.GetValues(typeof(Enums.ColorOnStreak)).Length) * 4))
                     {
-                        comboAnimationScript.ChanceColor(Enums.ColorOnStreak.Orange2);
+                        comboAnimationScript.ChangeColor(Enums.ColorOnStreak.Orange2);
                     }
                     else if (amountOfStreak > this.minimumStreak + ((Constantes.AMOUNT_COMBO_ON_FIRE[this.indexStreak] - this.minimumStreak) / (System.Enum.GetValues(typeof(Enums.ColorOnStreak)).Length) * 3))
                     {
-                        comboAnimationScript.ChanceColor(Enums.ColorOnStreak.Orange1);
+                        comboAnimationScript.ChangeColor(Enums.ColorOnStreak.Orange1);
                     }
                     else if (amountOfStreak > this.minimumStreak + ((Constantes.AMOUNT_COMBO_ON_FIRE[this.indexStreak] - this.minimumStreak) / (System.Enum.GetValues(typeof(Enums.ColorOnStreak)).Length) * 2))
                     {
-                        comboAnimationScript.ChanceColor(Enums.ColorOnStreak.Yellow2);
+                        comboAnimationScript.ChangeColor(Enums.ColorOnStreak.Yellow2);
                     }
                     else if (amountOfStreak > this.minimumStreak + ((Constantes.AMOUNT_COMBO_ON_FIRE[this.indexStreak] - this.minimumStreak) / (System.Enum.GetValues(typeof(Enums.ColorOnStreak)).Length) * 1))
                     {
-                        comboAnimationScript.ChanceColor(Enums.ColorOnStreak.Yellow1);
+                        comboAnimationScript.ChangeColor(Enums.ColorOnStreak.Yellow1);
                     }
                     else
                     {
-                        comboAnimationScript.ChanceColor(Enums.ColorOnStreak.White);
+                        comboAnimationScript.ChangeColor(Enums.ColorOnStreak.White);
                     }
 
                     textStreak.transform.position = new Vector3(pos.x, pos.y + 0.2f, pos.z + -0.3f);
@@ -585,7 +585,7 @@ public class SceneProperties : MonoBehaviour {
                     amountOfStreak = this.minimumStreak;
                     comboAnimationScript.ChangeText("MISS!");
                     comboAnimationScript.PlayAnimation();
-                    comboAnimationScript.ChanceColor(Enums.ColorOnStreak.White);
+                    comboAnimationScript.ChangeColor(Enums.ColorOnStreak.White);
                     SoundPlayer.Instance.PlaySound(Enums.SoundEffects.Miss);
 
                     textStreak.transform.position = new Vector3(pos.x, pos.y + 0.2f, pos.z + -5.3f);
@@ -598,7 +598,7 @@ public class SceneProperties : MonoBehaviour {
             {
                 comboAnimationScript.ChangeText(CalculatePointsToIncrease().ToString());
                 comboAnimationScript.PlayAnimation();
-                comboAnimationScript.ChanceColor(Enums.ColorOnStreak.Red);
+                comboAnimationScript.ChangeColor(Enums.ColorOnStreak.Red);
 
                 if (Util.gameType == Enums.GameType.Hardcore)
                 {
@@ -615,7 +615,7 @@ public class SceneProperties : MonoBehaviour {
             {
                 comboAnimationScript.ChangeText("MISS!");
                 comboAnimationScript.PlayAnimation();
-                comboAnimationScript.ChanceColor(Enums.ColorOnStreak.White);
+                comboAnimationScript.ChangeColor(Enums.ColorOnStreak.White);
 
                 textStreak.transform.position = new Vector3(pos.x, pos.y + 0.2f, pos.z + -5.3f);
             }
